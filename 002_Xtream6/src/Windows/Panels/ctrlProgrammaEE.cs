@@ -1,0 +1,33 @@
+using CoreLib.Connections;
+using CoreLib.PSAutomation;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using QPrint;
+using QSoft;
+using System.IO.Ports;
+using System.Windows;
+using System.Windows.Forms;
+using TabControlEX;
+
+namespace Xtream6.Windows.Panels
+{
+    public partial class ctrlProgrammaEE : UserControl
+    {
+        protected override void Dispose(bool disposing)
+        {
+            // Spot cleanup runs only on explicit disposal with components present; the finalizer
+            // path skips it.
+            if (disposing && components != null)
+            {
+                // --- Cleanup Spot ---
+                if (pa4 != null)
+                {
+                    FinalizeSpotMode();
+                }
+                components.Dispose();
+            }
+            // Base disposal runs on every path.
+            base.Dispose(disposing);
+        }
+    }
+}
