@@ -4,9 +4,7 @@ using System.Text;
 using CoreLib.EEProm;
 using System.Threading;
 using System.Windows.Forms;
-using QSys;
 using ICSharpCode.SharpZipLib.Zip;
-using TabControlEX;
 using System.ComponentModel;
 
 namespace CoreLib.Connections
@@ -2665,7 +2663,7 @@ namespace CoreLib.Connections
                 if ((reciveInfo == ReciveStatus.OK && pack.Cmd == PacchettoA4.CmdCode.DataInfo))
                 {
                     Console.WriteLine("Inizio procedura autenticazione NorleNor");
-                    ProtocolloA4.PacchettoA4 ricezione = pack;
+                    PacchettoA4 ricezione = pack;
                     byte[] auth_key = new byte[MAX_ADDRESS_LEN];
                     if (ricezione.Data.Length >= 44)
                     {
@@ -3319,7 +3317,7 @@ namespace CoreLib.Connections
                 if ((reciveInfo == ReciveStatus.OK && pack.Cmd == PacchettoA4.CmdCode.DataInfo))
                 {
                     Console.WriteLine("Inizio procedura autenticazione FogSystem");
-                    ProtocolloA4.PacchettoA4 ricezione = pack;
+                    PacchettoA4 ricezione = pack;
                     byte[] auth_key = new byte[32];
                     if (ricezione.Data.Length >= 44)
                     {

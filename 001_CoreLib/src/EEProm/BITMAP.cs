@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using System.Text;
-using CoreLib.Class.Log;
 using QSoft;
-using CoreLib.Class.Utils;
-using CoreLib.Class.Utils.Macro;
+using static CoreLib.Class.Utils;
 
 namespace CoreLib.EEProm
 {
