@@ -1,0 +1,9 @@
+// Stand-in for PDFsharp: PdfSharp.PageOrientation.
+namespace PdfSharp
+{
+    public enum PageOrientation
+    {
+        Portrait,
+        Landscape
+    }
+}
