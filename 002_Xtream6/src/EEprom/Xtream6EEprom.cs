@@ -1,6 +1,5 @@
 using System;
 using CoreLib.EEProm;
-using CustomBitmaps;
 
 namespace Xtream6.EEprom {
 	/// <summary>

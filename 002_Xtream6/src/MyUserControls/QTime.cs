@@ -1,5 +1,5 @@
 using CoreLib.Class;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 using CoreLib.EEProm;
 using System;
 using System.Collections.Generic;

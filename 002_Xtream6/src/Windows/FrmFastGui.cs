@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Xtream6.EEprom;
 using Xtream6.Class;
 using CoreLib.EEProm;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 
 namespace Xtream6.Windows
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Xtream6.EEprom;
-using Xtream6.EEprom.CustomBitmaps;
+using static Xtream6.EEprom.CustomBitmaps;
 using Xtream6.Class;
 using System.Collections;
 using Xtream6.Windows.Panels;

@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 using CoreLib.EEProm;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 using CoreLib;
-using Xtream6.Dialogs;
-using Qsoft.JsonFramework;
 using System.Drawing.Drawing2D;
-using InvokeEx = Qsoft.Extensions.ControlExtensions.InvokeEx;
-using Xtream6.EEprom.CustomBitmaps;
+using static Xtream6.EEprom.CustomBitmaps;
 namespace Xtream6.Windows.Panels
 {
     public partial class ctrlProgrammaEE : UserControl

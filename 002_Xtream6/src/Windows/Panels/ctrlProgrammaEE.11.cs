@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 using CoreLib;
 using CoreLib.EEProm;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 
-using Xtream6.EEprom.CustomBitmaps;
+using static Xtream6.EEprom.CustomBitmaps;
 
 namespace Xtream6.Windows.Panels
 {

@@ -4,14 +4,10 @@ using System.Text;
 using System.Windows.Forms;
 using CoreLib.EEProm;
 using Xtream6.EEprom;
-using QDB.SHOW;
 using QSoft;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 using System.IO;
-using System.Speech;
-using System.Speech.Synthesis;
-using Xtream6.EEprom.CustomBitmaps;
-using QDB3.Drivers;
+using static Xtream6.EEprom.CustomBitmaps;
 
 namespace Xtream6.Windows.Panels
 {

@@ -5,22 +5,15 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
-using System.Speech.Synthesis;
 using System.Xml;
 
-using QPrint;
 using QSoft;
 using QDB3;
-using QDGEN;
 
-using CoreLib.Class.Panel24;
 using CoreLib.EEProm;
 using Xtream6.MyUserControls;
-using Xtream6.MyControlli;
-using Xtream6.SistemaAutomaticoCS.QMessageBox;
 using Xtream6.Class;
 using Xtream6.Windows;
-using Xtream6.MyClass;
 
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using CoreLib.DeviceManager;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 using CoreLib.EEProm;
 using Xtream6.MyUserControls;
-using CalvaTix.Tools;
 using Xtream6.Class;
 
 namespace Xtream6.Windows.Panels

@@ -5,16 +5,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using CoreLib;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 
 using QDB3;
 using QSoft;
-using QSoft.Class;
-using QSoft.Class.Logger;
 
 
-using Xtream6.EEprom.CustomBitmaps;
-using Xtream6.EEpromCopy;
+using static Xtream6.EEprom.CustomBitmaps;
 
 namespace Xtream6.Windows.Panels
 {

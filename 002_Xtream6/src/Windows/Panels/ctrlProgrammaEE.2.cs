@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Xtream6.QCore.Docs;
-using Xtream6.QCore.Common;
-using Xtream6.QCore.Script;
-using Xtream6.QCore.Docs.EdittingHelper;
 using Dotnetrix.Controls;
 using QDB3;
 

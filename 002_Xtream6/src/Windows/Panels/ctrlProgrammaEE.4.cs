@@ -1,20 +1,10 @@
 namespace Xtream6.Windows.Panels {
-    using QPrint;
-    using QSoft.Common;
-    using QSoft.Common.Log;
-    using QSoft.Common.Text;
-    using QSoft.Common.Utility;
-    using QSoft.Common.Wrapper;
     using System;
     using System.ComponentModel;
     using System.Drawing;
     using System.Runtime.CompilerServices;
-    using System.Speech.Synthesis;
     using System.Windows.Forms;
     using Xtream6;
-    using Xtream6.Communication;
-    using Xtream6.Messages;
-    using Xtream6.My;
 
     public partial class ctrlProgrammaEE : UserControl {
 

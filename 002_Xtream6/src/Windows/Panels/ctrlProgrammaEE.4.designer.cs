@@ -1,17 +1,13 @@
 using Dotnetrix.Controls;
 using QDB3;
-using QPrint;
 using QSoft;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
-using System.Management;
 using System.Windows.Forms;
 using Xtream6.Class;
-using Xtream6.Config;
 using Xtream6.MyUserControls;
-using Xtream6.Utils;
 
 namespace Xtream6.Windows.Panels
 {

@@ -8,9 +8,8 @@ using Xtream6.EEprom;
 using Xtream6.MyUserControls;
 
 
-using TabControlEX;
 using CoreLib.EEProm;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 namespace Xtream6.Windows.Panels
 {
     public partial class ctrlProgrammaEE : UserControl

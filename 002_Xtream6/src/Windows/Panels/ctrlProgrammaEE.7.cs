@@ -4,14 +4,11 @@ using System.Windows.Forms;
 
 using Xtream6.MyUserControls;
 
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 using CoreLib.EEProm;
-using CoreLib.Net;
 using Xtream6.Class;
-using Xtream6.EEprom.CustomBitmaps;
-using Xtream6.Class.GestoreZone;
-using Xtream6.Class.SmartUpdates;
-using Xtream6.Class.GestoreMappa;
+using static Xtream6.EEprom.CustomBitmaps;
+using static Xtream6.Class.GestoreZone;
 
 namespace Xtream6.Windows.Panels
 {

@@ -3,11 +3,11 @@ using System.Windows.Forms;
 
 using CoreLib;
 using CoreLib.EEProm;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 
 using Xtream6.Class;
 using Xtream6.EEprom;
-using Xtream6.EEprom.CustomBitmaps;
+using static Xtream6.EEprom.CustomBitmaps;
 using Xtream6.MyUserControls;
 
 namespace Xtream6.Windows.Panels

@@ -2,12 +2,8 @@ namespace Xtream6.Windows.Panels
 {
     using CoreLib;
     using CoreLib.Class;
-    using CoreLib.Class.Utils;
+    using static CoreLib.Class.Utils;
     using CoreLib.EEProm;
-    using CoreLib.Interface.Dati.AreaCentrale;
-    using CoreLib.Interface.Dati.Zone;
-    using CoreLib.IO;
-    using CoreLib.Win32;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
@@ -15,14 +11,8 @@ namespace Xtream6.Windows.Panels
     using Xtream6;
     using Xtream6.Class;
     using Xtream6.EEprom;
-    using Xtream6.EEprom.CustomBitmaps;
-    using Xtream6.Interface.Dati;
-    using Xtream6.Interface.Dati.AreaCentrale;
-    using Xtream6.Interface.Dati.Zone;
-    using Xtream6.Net;
+    using static Xtream6.EEprom.CustomBitmaps;
     using Xtream6.Windows;
-    using Xtream6.Windows.Dialogs;
-    using Xtream6.Windows.Forms;
     using Xtream6.Windows.Panels;
 
     public partial class ctrlProgrammaEE : UserControl

@@ -1,13 +1,8 @@
 using CoreLib.Connections;
-using CoreLib.PSAutomation;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using QPrint;
 using QSoft;
 using System.IO.Ports;
 using System.Windows;
 using System.Windows.Forms;
-using TabControlEX;
 
 namespace Xtream6.Windows.Panels
 {
