@@ -509,10 +509,11 @@ namespace Xtream6.Windows.Panels
 
             try
             {
-                // The text-to-speech tool is offered only when the .NET 3.5 folder exists;
-                // otherwise the download link is shown. If the check throws, both stay hidden.
+                // The text-to-speech tool is offered only when the .NET 3.5 folder exists or the
+                // runtime has System.Speech; otherwise the download link is shown. If the check
+                // throws, both stay hidden.
                 string basePath = Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\..\Microsoft.NET\Framework\v3.5";
-                if (Directory.Exists(basePath))
+                if (Directory.Exists(basePath) || Type.GetType("System.Speech.Synthesis.SpeechSynthesizer, System.Speech") != null)
                 {
                     btnSpeeck.Show();
                 }
@@ -1074,7 +1075,7 @@ namespace Xtream6.Windows.Panels
             ap.par1 = 0 * 1024;
             // Reads 32 × 1024 × 1024 / 8 = 4194304 bytes starting at offset 0.
             ap.par2 = 32 * 1024 * 1024 / 8;
-            ap.tipoFonia = ProtocolloA4.GestioneFonie.TipoFonia.FonieMem;
+            ap.tipoFonia = ProtocolloA4.GestioneFonie.TipoFonia.FISSE;
 
             this.bgw_download_fonie.RunWorkerAsync(ap);
             Cursor.Current = Cursors.WaitCursor;
@@ -1176,8 +1177,8 @@ namespace Xtream6.Windows.Panels
             ap.gf = gf;
             ap.par1 = posizione;
             ap.par2 = lunghezza;
-            // FonieUtente reads from the custom-message area; the offsets are relative to it.
-            ap.tipoFonia = ProtocolloA4.GestioneFonie.TipoFonia.FonieUtente;
+            // PERSONALIZZATE reads from the custom-message area; the offsets are relative to it.
+            ap.tipoFonia = ProtocolloA4.GestioneFonie.TipoFonia.PERSONALIZZATE;
 
             this.bgw_download_fonie.RunWorkerAsync(ap);
 

@@ -5,13 +5,13 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xtream6.EEprom;
-using Xtream6.EEprom.CustomBitmaps;
+using static Xtream6.EEprom.CustomBitmaps;
 
 using QPrintFacility;
 using QSoft.QDB3;
 using QSoft;
 using CoreLib.EEProm;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 using System.Diagnostics;
 using Xtream6.MyUserControls;
 using Xtream6.Class;
@@ -2955,11 +2955,11 @@ namespace Xtream6.Windows.Panels
                     qt.AddLeftText("Opzioni", fontI);
                     qt.InsertCell(1);
 
-                    List<FlagContainer> param = new List<FlagContainer>();
+                    List<FlagContainer> param_voc = new List<FlagContainer>();
 
-                    param.AddRange(GetParaters(eeprom.voc_def[i].voc_param, eeprom.voc_def[i].FLAG_VOC_PARAM));
+                    param_voc.AddRange(GetParaters(eeprom.voc_def[i].voc_param, eeprom.voc_def[i].FLAG_VOC_PARAM));
 
-                    foreach (FlagContainer opz in param)
+                    foreach (FlagContainer opz in param_voc)
                     {
                         if (opz.Get())
                         {
@@ -3536,9 +3536,9 @@ namespace Xtream6.Windows.Panels
                 for (int index_frame = 0; index_frame < count_frame; index_frame++)
                 {
                     mime_tiff.SelectActiveFrame(System.Drawing.Imaging.FrameDimension.Page, index_frame);
-                    // The active frame is cloned so the copy can be drawn and disposed while the
+                    // The active frame is copied so the copy can be drawn and disposed while the
                     // source stays open for the next frame.
-                    Bitmap bmp = (Bitmap)mime_tiff.Clone();
+                    Bitmap bmp = new Bitmap(mime_tiff);
 
                     Image im1 = bmp;
 
