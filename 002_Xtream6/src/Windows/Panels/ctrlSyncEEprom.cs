@@ -381,7 +381,7 @@ namespace Xtream6.Windows.Panels
 					Dictionary<int, byte[]> dt_utente = null;
 					ReciveStatus rstatus;
 					recv_u.GetSyncResult(out dt_utente, out rstatus);
-					if(rstatus == ReciveStatus.READY) //Se l'operazione è andata a buon fine, si caricano i dati personalizzati
+					if(rstatus == ReciveStatus.OK) //Se l'operazione è andata a buon fine, si caricano i dati personalizzati
 					{
 						byte[] byEeP = current_eeprom.ToByteArray();
 						foreach(int key in dt_utente.Keys)
@@ -397,7 +397,7 @@ namespace Xtream6.Windows.Panels
 					}
 					else userDataOk = false;
 					
-					SetStatusString(rordu, rstatus == ReciveStatus.READY); 
+					SetStatusString(rordu, rstatus == ReciveStatus.OK); 
 				}
 				
 				if(!userDataOk)
@@ -970,7 +970,7 @@ namespace Xtream6.Windows.Panels
 			bool ev_found = false;
 			// This initial value is never acted on, because the switch runs only when an event was
 			// dequeued.
-			IConnectable.TipoEvento tp_current = IConnectable.TipoEvento.LINEA_OCCUPATA;
+			IConnectable.TipoEvento tp_current = IConnectable.TipoEvento.BUSY;
 
 
 
@@ -990,34 +990,34 @@ namespace Xtream6.Windows.Panels
 				{
 					default: break;
 					
-					case IConnectable.TipoEvento.DIALING: //si sta tentando di comporre il telefono
+					case IConnectable.TipoEvento.CALL: //si sta tentando di comporre il telefono
 					AddRowToDataGrid(_TL("Composizione numero in corso...."));
 					break;
 					
-					case CoreLib.Connections.IConnectable.TipoEvento.LINEA_OCCUPATA:
+					case CoreLib.Connections.IConnectable.TipoEvento.BUSY:
 					int row_num = AddRowToDataGrid(_TL("Linea occupata."));
 					SetStatusString(row_num, false);
 					break;
 					
-					case IConnectable.TipoEvento.LINEA_NOT_OK:
+					case IConnectable.TipoEvento.NO_CARRIER:
 					int row_num2 = AddRowToDataGrid(_TL("Linea non disponibile."));
 					SetStatusString(row_num2, false);
 					break;
 					
-					case IConnectable.TipoEvento.CONNECTION_CLOSE_BY_USER:
+					case IConnectable.TipoEvento.DISCONNECT:
 					AddRowToDataGrid(_TL("Disconnessione avvenuta."));
 					break;
 					
-					case IConnectable.TipoEvento.CONNECTION_LOST_OR_FAILED:
+					case IConnectable.TipoEvento.ERROR:
 					int row_num3 = AddRowToDataGrid(_TL("Errore durante la connessione."));
 					SetStatusString(row_num3, false);
 					break;
 					
-					case IConnectable.TipoEvento.WAITING_SERVER:
+					case IConnectable.TipoEvento.RECALL:
 					AddRowToDataGrid(_TL("Ricomposizione numero per salto segreteria....."));
 					break;
 					
-					case IConnectable.TipoEvento.WAITING_CALLER:
+					case IConnectable.TipoEvento.WAIT_RECALL:
 					AddRowToDataGrid(_TL("In attesa di richiamata da centrale..."));
 					break;
 				}
