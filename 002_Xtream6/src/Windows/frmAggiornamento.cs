@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 using CoreLib.Connections;
-using CoreLib.PA4;
 using System.Windows.Forms;
 using CoreLib.Forms;
 
