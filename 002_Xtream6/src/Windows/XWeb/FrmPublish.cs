@@ -54,6 +54,7 @@ namespace Xtream6.Windows.XWeb
         private Label label3;
         private PictureBox pctLogoInst;
         private Label lblLogoInst;
+        private Button btnMappe;
 
         /// <summary>
         /// Translate rif.
@@ -293,6 +294,16 @@ namespace Xtream6.Windows.XWeb
         }
 
         /// <summary>
+        /// Apre le mappe da pubblicare, dove si aggiungono le icone
+        /// </summary>
+        private void btnMappe_Click(object sender, EventArgs e)
+        {
+            FrmMappe fm = new FrmMappe(eeprom, gmap);
+            Xtream6Class.mainP.GestoreSkin.ApplyToForm(fm);
+            fm.ShowDialog();
+        }
+
+        /// <summary>
         /// Click su check blocco comandi
         /// </summary>
         private void chkBloccoOp_CheckedChanged(object sender, EventArgs e)
@@ -403,6 +414,7 @@ namespace Xtream6.Windows.XWeb
             chkBloccoOp = new CheckBox();
             pctLogoInst = new PictureBox();
             lblLogoInst = new Label();
+            btnMappe = new Button();
             groupBox1.SuspendLayout();
             grpRotate.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)numRotate).BeginInit();
@@ -740,6 +752,16 @@ namespace Xtream6.Windows.XWeb
             lblLogoInst.TabIndex = 6;
             lblLogoInst.Text = "Logo installatore (click per cambiare)";
             // 
+            // btnMappe
+            // 
+            btnMappe.Location = new System.Drawing.Point(247, 257);
+            btnMappe.Name = "btnMappe";
+            btnMappe.Size = new System.Drawing.Size(101, 46);
+            btnMappe.TabIndex = 7;
+            btnMappe.Text = "Mappe";
+            btnMappe.UseVisualStyleBackColor = true;
+            btnMappe.Click += btnMappe_Click;
+            // 
             // FrmPublish
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -749,6 +771,7 @@ namespace Xtream6.Windows.XWeb
             Controls.Add(pctLogoInst);
             Controls.Add(groupBox2);
             Controls.Add(btnPubb);
+            Controls.Add(btnMappe);
             Controls.Add(grpRotate);
             Controls.Add(groupBox1);
             Name = "FrmPublish";

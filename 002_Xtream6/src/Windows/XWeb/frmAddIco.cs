@@ -1,5 +1,5 @@
 using System;
-using CoreLib.Class.Utils;
+using static CoreLib.Class.Utils;
 using CoreLib.Class.XWeb;
 using CoreLib.EEProm;
 using QSoft;
