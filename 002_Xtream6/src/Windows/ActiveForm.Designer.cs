@@ -63,6 +63,7 @@ namespace Xtream6.Windows
             this.btnProgrammazione.TabIndex = 0;
             this.btnProgrammazione.Text = "Programmazione";
             this.btnProgrammazione.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnProgrammazione.Click += new System.EventHandler(this.btnProgrammazione_Click);
             // 
             // btnSalva
             // 
@@ -72,6 +73,7 @@ namespace Xtream6.Windows
             this.btnSalva.TabIndex = 1;
             this.btnSalva.Text = "Salva";
             this.btnSalva.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnSalva.Click += new System.EventHandler(this.btnSalva_Click);
             // 
             // btnLeggi
             // 
@@ -162,6 +164,7 @@ namespace Xtream6.Windows
             this.btnAlberoZone.TabIndex = 11;
             this.btnAlberoZone.Text = "Albero zone";
             this.btnAlberoZone.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnAlberoZone.Click += new System.EventHandler(this.btnAlberoZone_Click);
             // 
             // lblEEprom
             // 

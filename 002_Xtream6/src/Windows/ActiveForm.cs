@@ -57,12 +57,15 @@ namespace Xtream6.Windows
         public void ClosePanel()
         {
             pnlPulsanti.Enabled = true;
-            if (pannello == null)
-                return;
-            Control c = pannello;
+            // a panel may have put another control in its place (the image tree view)
+            Control[] figli = new Control[pnlContenitore.Controls.Count];
+            pnlContenitore.Controls.CopyTo(figli, 0);
+            pnlContenitore.Controls.Clear();
+            foreach (Control c in figli)
+                c.Dispose();
+            if (pannello != null && !pannello.IsDisposed)
+                pannello.Dispose();
             pannello = null;
-            pnlContenitore.Controls.Remove(c);
-            c.Dispose();
         }
     }
 }

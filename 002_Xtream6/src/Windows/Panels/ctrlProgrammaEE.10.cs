@@ -4,6 +4,7 @@ using CoreLib.EEProm;
 using static CoreLib.Class.Utils;
 using CoreLib;
 using System.Drawing.Drawing2D;
+using Xtream6.MyUserControls;
 using static Xtream6.EEprom.CustomBitmaps;
 namespace Xtream6.Windows.Panels
 {

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Xtream6.Class;
 using Xtream6.MyUserControls;
+using CoreLib.EEProm;
 
 namespace Xtream6.Windows.Panels
 {
