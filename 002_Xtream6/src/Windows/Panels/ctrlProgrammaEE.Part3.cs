@@ -274,6 +274,7 @@ namespace Xtream6.Windows.Panels
                 int cx = 6 + (i % 2) * 82, cy = 18 + (i / 2) * 24;
                 Imposta((Control)controlli[4 * i], (string)controlli[4 * i + 1], cx, cy, 15, 14, "");
                 Imposta((Control)controlli[4 * i + 2], (string)controlli[4 * i + 3], cx + 17, cy, 62, 16, etichette[i]);
+                ((Label)controlli[4 * i + 2]).AutoSize = true;
                 g.Controls.Add((Control)controlli[4 * i]);
                 g.Controls.Add((Control)controlli[4 * i + 2]);
             }
