@@ -173,16 +173,16 @@ namespace CoreLib.Connections
 		/// <summary>Timeout recive
 		/// </summary>
 		public override int ReciveTimeout{
-			set{tcp.ReceiveTimeout = value;}
-			get{return tcp.ReceiveTimeout;}
+			set{reciveTimeout = value; if(tcp!=null) tcp.ReceiveTimeout = value;}
+			get{return reciveTimeout;}
 		}
 		
 		
 		/// <summary>Timeout send
 		/// </summary>
 		public override int SendTimeout{
-			set{tcp.SendTimeout = value;}
-			get{return tcp.SendTimeout;}
+			set{sendTimeout = value; if(tcp!=null) tcp.SendTimeout = value;}
+			get{return sendTimeout;}
 		}
 		
 		

@@ -270,7 +270,7 @@ namespace CoreLib.Connections
             this.dimensioneSegmento = dimensioneSegmento;
 
             byte[] auth_key = new byte[32];
-            if (pack.Data.Length >= 44)
+            if (pack.Data.Length >= 45)
             {
                 for (int i = 0; i < 32; i++)
                 {
@@ -389,7 +389,7 @@ namespace CoreLib.Connections
             }
 
             byte[] auth_key = new byte[32];
-            if (pack.Data.Length >= 44)
+            if (pack.Data.Length >= 45)
             {
                 for (int i = 0; i < 32; i++)
                 {
@@ -1068,12 +1068,13 @@ namespace CoreLib.Connections
                         break;
                     }
                 } while (pack.Cmd != PacchettoA4.CmdCode.EndOp);
+                errore = reciveInfo != ReciveStatus.OK;
             }
             else
             {
                 errore = true;
             }
-            return errore;
+            return !errore;
         }
 	
         public class StabilisciConnessione_Async
@@ -1118,7 +1119,16 @@ namespace CoreLib.Connections
             {
                 pa4.connection.ReciveTimeout = timeout;
                 Console.WriteLine(@"Richiamo funzione pa4.StabilisciConnessione");
-                int state = pa4.StabilisciConnessione(codCentrale, tipoCentrale, versioneEE, codiceAccesso, codiceProg);
+                int state;
+                try
+                {
+                    state = pa4.StabilisciConnessione(codCentrale, tipoCentrale, versioneEE, codiceAccesso, codiceProg);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                    state = -5;
+                }
                 if (state == 1)
                 {
                     bw.ReportProgress(100);
@@ -2665,7 +2675,7 @@ namespace CoreLib.Connections
                     Console.WriteLine("Inizio procedura autenticazione NorleNor");
                     PacchettoA4 ricezione = pack;
                     byte[] auth_key = new byte[MAX_ADDRESS_LEN];
-                    if (ricezione.Data.Length >= 44)
+                    if (ricezione.Data.Length >= 45)
                     {
                         for (int i = 0; i < MAX_ADDRESS_LEN; i++)
                         {
@@ -3319,7 +3329,7 @@ namespace CoreLib.Connections
                     Console.WriteLine("Inizio procedura autenticazione FogSystem");
                     PacchettoA4 ricezione = pack;
                     byte[] auth_key = new byte[32];
-                    if (ricezione.Data.Length >= 44)
+                    if (ricezione.Data.Length >= 45)
                     {
                         for (int i = 0; i < 32; i++)
                         {
