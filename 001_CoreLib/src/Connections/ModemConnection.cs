@@ -73,7 +73,7 @@ namespace CoreLib.Connections
             this.versioneEE = versioneEE;
             this.codiceAccesso = codiceAccesso;
             this.codiceProgrammazione = codiceProgrammazione;
-            this.user_account = user_account;
+            this.user_account = 0;
             this.InitPort(comPort, baudRate, 8, Parity.None, StopBits.One, Handshake.None, numero);
         }
 
@@ -90,7 +90,7 @@ namespace CoreLib.Connections
             this.versioneEE = 0;
             this.codiceAccesso = 0;
             this.codiceProgrammazione = 0;
-            this.user_account = user_account;
+            this.user_account = 0;
             this.InitPort(comPort, baudRate, 8, Parity.None, StopBits.One, Handshake.None, numero);
         }
 

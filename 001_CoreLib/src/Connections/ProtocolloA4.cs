@@ -973,7 +973,7 @@ namespace CoreLib.Connections
                     if (reciveInfo == ReciveStatus.OK && pack.Cmd == PacchettoA4.CmdCode.ASK_MEMORY_DUMP)
                     {
                         byte[] dataResp = pack.Data;
-                        for (int i = 0; i < dataResp.Length - EventoMemoria.DIM_EVENTO - 1; i += EventoMemoria.DIM_EVENTO)
+                        for (int i = 0; i <= dataResp.Length - EventoMemoria.DIM_EVENTO; i += EventoMemoria.DIM_EVENTO)
                         {
                             EventoMemoria em = new EventoMemoria();
                             if (em.LoadData(dataResp, i))
@@ -2157,8 +2157,8 @@ namespace CoreLib.Connections
                                 result.Add(start_address_chunk, tmp_bytes);
                             if (!bloccante)
                             {
-                                int perc = byte_letti;
-                                if (perc == 100)
+                                int perc = pa4.LunghezzaEEprom > 0 ? (int)((long)byte_letti * 100 / pa4.LunghezzaEEprom) : 0;
+                                if (perc >= 100)
                                     perc = 99;
                                 bw.ReportProgress(perc);
                             }
@@ -2436,6 +2436,8 @@ namespace CoreLib.Connections
                     int current_pack_len = 56;
                     if (start_bitmap_pack + current_pack_len > 256)
                         current_pack_len = 256 - start_bitmap_pack;
+                    if (address + current_pack_len > data.Length)
+                        current_pack_len = (int)(data.Length - address);
                     byte[] tmp_payload = new byte[current_pack_len];
                     for (int i = 0; i < current_pack_len; i++)
                     {
@@ -2450,7 +2452,7 @@ namespace CoreLib.Connections
                     pack = pa4.RiceviPacchetto(out reciveInfo);
                     if (reciveInfo != ReciveStatus.OK || pack.Cmd != PacchettoA4.CmdCode.ACK)
                         return false;
-                    if (start_bitmap_pack >= 256)
+                    if (start_bitmap_pack >= 256 || address >= data.Length)
                     {
                         // modifico l'indirizzo
                         sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0x70, new byte[] { (byte)0x03, (byte)tmp_sqlAdd2_start, (byte)tmp_sqlAdd1_start }));
@@ -2880,7 +2882,7 @@ namespace CoreLib.Connections
                 SendStatus sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0xA9));
                 if (sendInfo != SendStatus.OK)
                     return false;
-                return ReadData(onRecivedData);
+                return !ReadData(onRecivedData);
             }
 
             public Sample[] AskSampleList(byte tipo)
@@ -3078,7 +3080,7 @@ namespace CoreLib.Connections
                 SendStatus sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0xA1));
                 if (sendInfo != SendStatus.OK)
                     return false;
-                return ReadData(onRecivedData);
+                return !ReadData(onRecivedData);
             }
             
             private bool ReadData(OnData onRecivedData)
@@ -3410,7 +3412,7 @@ namespace CoreLib.Connections
                     ret[i] = pack.Data[i];
                     if (ret[i] == 0)
                         ret[i] = -1;
-                    if (ret[i] != 4)
+                    else if (ret[i] != 4)
                         ret[i] = 0;
                 }
                 return ret;
@@ -3812,6 +3814,8 @@ namespace CoreLib.Connections
                     int current_pack_len = 56;
                     if (start_bitmap_pack + current_pack_len > 256)
                         current_pack_len = 256 - start_bitmap_pack;
+                    if (address + current_pack_len > data.Length)
+                        current_pack_len = (int)(data.Length - address);
                     byte[] tmp_payload = new byte[current_pack_len];
                     for (int i = 0; i < current_pack_len; i++)
                     {
@@ -3826,7 +3830,7 @@ namespace CoreLib.Connections
                     pack = pa4.RiceviPacchetto(out reciveInfo);
                     if (reciveInfo != ReciveStatus.OK || pack.Cmd != PacchettoA4.CmdCode.ACK)
                         return false;
-                    if (start_bitmap_pack >= 256)
+                    if (start_bitmap_pack >= 256 || address >= data.Length)
                     {
                         // modifico l'indirizzo
                         sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0x70, new byte[] { (byte)0x42, (byte)tmp_sqlAdd2_start, (byte)tmp_sqlAdd1_start }));
