@@ -60,7 +60,7 @@ namespace QSoft.QDB3
         private MySqlConnection conn;
         private MySqlTransaction trans;
         private readonly DataSet ds = new DataSet();
-        private string last_table = "";
+        private const string DEFAULT_TABLE = "QDB";
 
         public QDB() : this(GlobalQDB.ConnectionString) { }
 
@@ -80,7 +80,8 @@ namespace QSoft.QDB3
             return cmd;
         }
 
-        /// <summary>Runs a select and keeps its rows as the table tableName (the default one when omitted).</summary>
+        /// <summary>Runs a select and keeps its rows as the table tableName (the default one when omitted,
+        /// which GetDataTable() and GetRecordString read).</summary>
         public bool SetQuery(string sql)
         {
             return SetQuery(sql, "");
@@ -93,13 +94,14 @@ namespace QSoft.QDB3
 
         public bool SetQuery(string sql, string tableName, QParam param)
         {
+            if (string.IsNullOrEmpty(tableName))
+                tableName = DEFAULT_TABLE;
             DataTable dt = new DataTable(tableName);
             using (MySqlCommand cmd = Command(sql, param))
             using (MySqlDataAdapter da = new MySqlDataAdapter(cmd))
                 da.Fill(dt);
             if (ds.Tables.Contains(tableName))
                 ds.Tables.Remove(tableName);
-            last_table = tableName;
             ds.Tables.Add(dt);
             return true;
         }
@@ -112,11 +114,13 @@ namespace QSoft.QDB3
         /// <summary>The rows of the last SetQuery under this name, as a table of no DataSet.</summary>
         public DataTable GetDataTable()
         {
-            return GetDataTable(last_table);
+            return GetDataTable(DEFAULT_TABLE);
         }
 
         public DataTable GetDataTable(string tableName)
         {
+            if (string.IsNullOrEmpty(tableName))
+                tableName = DEFAULT_TABLE;
             if (!ds.Tables.Contains(tableName))
                 return new DataTable(tableName);
             DataTable dt = ds.Tables[tableName];
@@ -128,9 +132,9 @@ namespace QSoft.QDB3
 
         public string GetRecordString(int row, string col)
         {
-            if (!ds.Tables.Contains(last_table))
+            if (!ds.Tables.Contains(DEFAULT_TABLE))
                 return "";
-            DataTable dt = ds.Tables[last_table];
+            DataTable dt = ds.Tables[DEFAULT_TABLE];
             if (row < 0 || row >= dt.Rows.Count || !dt.Columns.Contains(col) || dt.Rows[row][col] is DBNull)
                 return "";
             object v = dt.Rows[row][col];
