@@ -731,8 +731,7 @@ namespace PanelDevice
             Records(r, dst, t, numeri);
         }
 
-        // The newest n events, three a frame; each frame ends with 2 bytes, the count of events
-        // still to come (the PC's loop reads a record only when at least 2 bytes follow it).
+        // The newest n events, three 18-byte records a frame.
         private void MemoriaEventi(List<PacchettoA4> r, byte dst, byte[] d)
         {
             int n = d.Length >= 2 ? Math.Min((d[0] << 8) | d[1], eventi.Count) : 0;
@@ -741,9 +740,6 @@ namespace PanelDevice
                 List<byte> dati = new List<byte>();
                 for (int j = i; j < i + 3 && j < n; j++)
                     dati.AddRange(eventi[eventi.Count - 1 - j]);
-                int resto = Math.Max(n - i - 3, 0);
-                dati.Add((byte) (resto >> 8));
-                dati.Add((byte) resto);
                 r.Add(new PacchettoA4(dst, PacchettoA4.CmdCode.GET_MEMORY_DUMP, dati.ToArray()));
             }
             r.Add(new PacchettoA4(dst, PacchettoA4.CmdCode.EndOp));
