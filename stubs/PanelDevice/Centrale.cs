@@ -71,7 +71,7 @@ namespace PanelDevice
         Uscite = 0x29
     }
 
-    public class Centrale
+    public partial class Centrale
     {
         public const int LUNGHEZZA_EEPROM = 86016;
         public const int DIMENSIONE_SEGMENTO = 2048;
@@ -350,6 +350,7 @@ namespace PanelDevice
                 foniaInArrivo = null;
                 tipoPeriferica = -1;
             }
+            NuovaSessioneBus();
         }
 
         #endregion
@@ -357,6 +358,9 @@ namespace PanelDevice
         /// <summary>The frames that answer one request (none for BYE).</summary>
         public List<PacchettoA4> Rispondi(PacchettoA4 richiesta)
         {
+            List<PacchettoA4> bus;
+            if (PerIlBus(richiesta, out bus))
+                return bus;
             lock (blocco)
             {
                 List<PacchettoA4> r = new List<PacchettoA4>();
