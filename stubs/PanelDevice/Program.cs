@@ -12,11 +12,17 @@ namespace PanelDevice
             int porta = 10001, tipo = 114, cliente = 0;
             string immagine = null;
             bool nack = false;
+            string seriale = null;
+            ModemFront modem = null;
             for (int i = 0; i < args.Length; i++)
             {
                 string v = i + 1 < args.Length ? args[i + 1] : "";
                 switch (args[i])
                 {
+                    case "--serial": seriale = v; i++; break;
+                    case "--modem": modem = modem ?? new ModemFront(); break;
+                    case "--busy": (modem = modem ?? new ModemFront()).EsitoChiamata = ModemFront.Esito.Busy; break;
+                    case "--nocarrier": (modem = modem ?? new ModemFront()).EsitoChiamata = ModemFront.Esito.NoCarrier; break;
                     case "--port": porta = int.Parse(v); i++; break;
                     case "--tipo": tipo = int.Parse(v); i++; break;
                     case "--cliente": cliente = int.Parse(v); i++; break;
@@ -37,6 +43,16 @@ namespace PanelDevice
             };
             if (immagine != null)
                 centrale.CaricaImmagine(immagine);
+
+            if (seriale != null)
+            {
+                SerialServer linea = new SerialServer(centrale, seriale);
+                linea.Modem = modem;
+                linea.Start();
+                Console.WriteLine("PanelDevice: {0}{1}, tipo {2}, cliente {3}", seriale, modem != null ? " (modem, " + modem.EsitoChiamata + ")" : "", tipo, cliente);
+                Console.Out.Flush();
+                Thread.Sleep(Timeout.Infinite);
+            }
 
             TcpServer server = new TcpServer(centrale, porta);
             server.Start();
