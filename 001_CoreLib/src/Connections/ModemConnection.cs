@@ -228,7 +228,7 @@ namespace CoreLib.Connections
                         serial.ReadTimeout = 2000;
                         // This discards anything else sent with the RING, so the CONNECT search
                         // starts on fresh lines.
-                        string restoBuffer = serial.ReadExisting();
+                        string restoBuffer = serial.BytesToRead > 0 ? serial.ReadExisting() : "";
                         serial.ReadTimeout = prev_timeout;
                         serial.Write("ATA" + EOL);
                         serial.ReadTimeout = this.reciveTimeout;
@@ -257,7 +257,7 @@ namespace CoreLib.Connections
                     {
                         connesso = true;
                         serial.ReadTimeout = 2000;
-                        string restoBuffer = serial.ReadExisting();
+                        string restoBuffer = serial.BytesToRead > 0 ? serial.ReadExisting() : "";
                         serial.ReadTimeout = prev_timeout;
 
                         Console.WriteLine("CONNECT: " + line + restoBuffer);
@@ -359,7 +359,7 @@ namespace CoreLib.Connections
                         serial.ReadTimeout = 2000;
                         // This drains the rest of the CONNECT response so it is not read as panel
                         // data.
-                        string restoBuffer = serial.ReadExisting();
+                        string restoBuffer = serial.BytesToRead > 0 ? serial.ReadExisting() : "";
 
                         serial.ReadTimeout = prev_timeout;
                         Console.WriteLine("CONNECT: " + line + restoBuffer);
