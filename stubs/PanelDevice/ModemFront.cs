@@ -25,7 +25,6 @@ namespace PanelDevice
 
         private readonly object blocco = new object();
         private SerialServer linea;
-        private bool inLinea;
         private bool inDati;
         private bool richiamata;
         private bool squilla;
@@ -103,7 +102,6 @@ namespace PanelDevice
             else if (s.StartsWith("ATH"))
             {
                 Rispondi("OK");
-                inLinea = false;
                 linea.Centrale.NuovaSessione();
                 if (richiamata)
                 {
@@ -113,11 +111,6 @@ namespace PanelDevice
                     t.Start();
                 }
             }
-            else if (s.StartsWith("ATO") && inLinea)
-            {
-                Rispondi("CONNECT 9600");
-                inDati = true;
-            }
             else
                 Rispondi("OK");
         }
@@ -126,7 +119,6 @@ namespace PanelDevice
         {
             linea.Centrale.NuovaSessione();
             Rispondi("CONNECT 9600");
-            inLinea = true;
             inDati = true;
         }
 

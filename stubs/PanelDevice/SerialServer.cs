@@ -36,11 +36,6 @@ namespace PanelDevice
             get { return centrale; }
         }
 
-        public string Percorso
-        {
-            get { return percorso; }
-        }
-
         public void Start()
         {
             ingresso = new FileStream(percorso, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
