@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using System.Xml;
+using QSoft;
 using QSoft.QDB3;
 using System.Text;
 using System.Collections.Generic;
@@ -550,7 +551,7 @@ namespace Xwin.Class
                     if (pos_inizio + dr.length > max_len)
                         continue;
 
-                    if (dr.tipo == TIPO_COLONNA.S)
+                    if (dr.tipo == TIPO_COLONNA.T)
                         pa.Add(dr.name.Trim(), line.Substring(pos_inizio, dr.length).TrimEnd(' '));
                     else if (dr.tipo == TIPO_COLONNA.N)
                         pa.Add(dr.name.Trim(), QConvert.GetIntOrZero(line.Substring(pos_inizio, dr.length)));
