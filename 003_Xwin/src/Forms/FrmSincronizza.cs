@@ -11,6 +11,7 @@ using EnterpriseDT.Net.Ftp;
 using ICSharpCode.SharpZipLib.Zip;
 using QSoft;
 using Xwin.Class;
+using CoreLib.Class;
 
 namespace Xwin.Forms
 {
