@@ -591,6 +591,7 @@ namespace Xwin
         public static bool DecomprimiImportZip()
         {
             FastZip fz = new FastZip();
+            Directory.CreateDirectory(@".\Sync\IN\");
             string[] zip_list = Directory.GetFiles(@".\Sync\IN\", "*.zip");
             Array.Sort(zip_list);
             string last_zip_file = "";
