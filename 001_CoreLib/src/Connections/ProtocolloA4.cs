@@ -270,7 +270,7 @@ namespace CoreLib.Connections
             this.dimensioneSegmento = dimensioneSegmento;
 
             byte[] auth_key = new byte[32];
-            if (pack.Data.Length >= 44)
+            if (pack.Data.Length >= 45)
             {
                 for (int i = 0; i < 32; i++)
                 {
@@ -389,7 +389,7 @@ namespace CoreLib.Connections
             }
 
             byte[] auth_key = new byte[32];
-            if (pack.Data.Length >= 44)
+            if (pack.Data.Length >= 45)
             {
                 for (int i = 0; i < 32; i++)
                 {
@@ -973,7 +973,7 @@ namespace CoreLib.Connections
                     if (reciveInfo == ReciveStatus.OK && pack.Cmd == PacchettoA4.CmdCode.ASK_MEMORY_DUMP)
                     {
                         byte[] dataResp = pack.Data;
-                        for (int i = 0; i < dataResp.Length - EventoMemoria.DIM_EVENTO - 1; i += EventoMemoria.DIM_EVENTO)
+                        for (int i = 0; i <= dataResp.Length - EventoMemoria.DIM_EVENTO; i += EventoMemoria.DIM_EVENTO)
                         {
                             EventoMemoria em = new EventoMemoria();
                             if (em.LoadData(dataResp, i))
@@ -1068,12 +1068,13 @@ namespace CoreLib.Connections
                         break;
                     }
                 } while (pack.Cmd != PacchettoA4.CmdCode.EndOp);
+                errore = reciveInfo != ReciveStatus.OK;
             }
             else
             {
                 errore = true;
             }
-            return errore;
+            return !errore;
         }
 	
         public class StabilisciConnessione_Async
@@ -1118,7 +1119,16 @@ namespace CoreLib.Connections
             {
                 pa4.connection.ReciveTimeout = timeout;
                 Console.WriteLine(@"Richiamo funzione pa4.StabilisciConnessione");
-                int state = pa4.StabilisciConnessione(codCentrale, tipoCentrale, versioneEE, codiceAccesso, codiceProg);
+                int state;
+                try
+                {
+                    state = pa4.StabilisciConnessione(codCentrale, tipoCentrale, versioneEE, codiceAccesso, codiceProg);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                    state = -5;
+                }
                 if (state == 1)
                 {
                     bw.ReportProgress(100);
@@ -2147,8 +2157,8 @@ namespace CoreLib.Connections
                                 result.Add(start_address_chunk, tmp_bytes);
                             if (!bloccante)
                             {
-                                int perc = byte_letti;
-                                if (perc == 100)
+                                int perc = pa4.LunghezzaEEprom > 0 ? (int)((long)byte_letti * 100 / pa4.LunghezzaEEprom) : 0;
+                                if (perc >= 100)
                                     perc = 99;
                                 bw.ReportProgress(perc);
                             }
@@ -2426,6 +2436,8 @@ namespace CoreLib.Connections
                     int current_pack_len = 56;
                     if (start_bitmap_pack + current_pack_len > 256)
                         current_pack_len = 256 - start_bitmap_pack;
+                    if (address + current_pack_len > data.Length)
+                        current_pack_len = (int)(data.Length - address);
                     byte[] tmp_payload = new byte[current_pack_len];
                     for (int i = 0; i < current_pack_len; i++)
                     {
@@ -2440,7 +2452,7 @@ namespace CoreLib.Connections
                     pack = pa4.RiceviPacchetto(out reciveInfo);
                     if (reciveInfo != ReciveStatus.OK || pack.Cmd != PacchettoA4.CmdCode.ACK)
                         return false;
-                    if (start_bitmap_pack >= 256)
+                    if (start_bitmap_pack >= 256 || address >= data.Length)
                     {
                         // modifico l'indirizzo
                         sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0x70, new byte[] { (byte)0x03, (byte)tmp_sqlAdd2_start, (byte)tmp_sqlAdd1_start }));
@@ -2665,7 +2677,7 @@ namespace CoreLib.Connections
                     Console.WriteLine("Inizio procedura autenticazione NorleNor");
                     PacchettoA4 ricezione = pack;
                     byte[] auth_key = new byte[MAX_ADDRESS_LEN];
-                    if (ricezione.Data.Length >= 44)
+                    if (ricezione.Data.Length >= 45)
                     {
                         for (int i = 0; i < MAX_ADDRESS_LEN; i++)
                         {
@@ -2870,7 +2882,7 @@ namespace CoreLib.Connections
                 SendStatus sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0xA9));
                 if (sendInfo != SendStatus.OK)
                     return false;
-                return ReadData(onRecivedData);
+                return !ReadData(onRecivedData);
             }
 
             public Sample[] AskSampleList(byte tipo)
@@ -3068,7 +3080,7 @@ namespace CoreLib.Connections
                 SendStatus sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0xA1));
                 if (sendInfo != SendStatus.OK)
                     return false;
-                return ReadData(onRecivedData);
+                return !ReadData(onRecivedData);
             }
             
             private bool ReadData(OnData onRecivedData)
@@ -3319,7 +3331,7 @@ namespace CoreLib.Connections
                     Console.WriteLine("Inizio procedura autenticazione FogSystem");
                     PacchettoA4 ricezione = pack;
                     byte[] auth_key = new byte[32];
-                    if (ricezione.Data.Length >= 44)
+                    if (ricezione.Data.Length >= 45)
                     {
                         for (int i = 0; i < 32; i++)
                         {
@@ -3400,7 +3412,7 @@ namespace CoreLib.Connections
                     ret[i] = pack.Data[i];
                     if (ret[i] == 0)
                         ret[i] = -1;
-                    if (ret[i] != 4)
+                    else if (ret[i] != 4)
                         ret[i] = 0;
                 }
                 return ret;
@@ -3802,6 +3814,8 @@ namespace CoreLib.Connections
                     int current_pack_len = 56;
                     if (start_bitmap_pack + current_pack_len > 256)
                         current_pack_len = 256 - start_bitmap_pack;
+                    if (address + current_pack_len > data.Length)
+                        current_pack_len = (int)(data.Length - address);
                     byte[] tmp_payload = new byte[current_pack_len];
                     for (int i = 0; i < current_pack_len; i++)
                     {
@@ -3816,7 +3830,7 @@ namespace CoreLib.Connections
                     pack = pa4.RiceviPacchetto(out reciveInfo);
                     if (reciveInfo != ReciveStatus.OK || pack.Cmd != PacchettoA4.CmdCode.ACK)
                         return false;
-                    if (start_bitmap_pack >= 256)
+                    if (start_bitmap_pack >= 256 || address >= data.Length)
                     {
                         // modifico l'indirizzo
                         sendInfo = pa4.InviaPacchetto(new PacchettoA4(pa4.a4_Dest, (PacchettoA4.CmdCode)0x70, new byte[] { (byte)0x42, (byte)tmp_sqlAdd2_start, (byte)tmp_sqlAdd1_start }));
