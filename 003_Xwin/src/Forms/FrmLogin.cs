@@ -14,6 +14,14 @@ namespace Xwin.Forms
             Program.gestoreLingua.TranslateForm(this);
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            // The dialog is shown again after a wrong password: the password is asked each time.
+            if (Visible)
+                ActiveControl = txtPw;
+            base.OnVisibleChanged(e);
+        }
+
         private void btnOk_Click(object sender, EventArgs e)
         {
             premuto_ok = true;

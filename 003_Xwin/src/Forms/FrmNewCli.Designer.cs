@@ -51,6 +51,7 @@ namespace Xwin.Forms
             this.txtCodice.Size = new System.Drawing.Size(360, 20);
             this.txtCodice.TabIndex = 1;
             this.txtCodice.ReadOnly = true;
+            this.txtCodice.TabStop = false;
             // 
             // lblNome
             // 

@@ -56,7 +56,7 @@ namespace Xwin.Forms
                 {
                     QParam param = new QParam();
                     param.Add("codice", codice);
-                    q.SetQuery("SELECT * FROM clienti WHERE codice=@codice", "cliente", param);
+                    q.SetQuery("SELECT * FROM clienti WHERE codice=@codice", param);
                     txtCodice.Text = codice.ToString();
                     txtNome.Text = q.GetRecordString(0, "Nome");
                     txtCitta.Text = q.GetRecordString(0, "Citta");

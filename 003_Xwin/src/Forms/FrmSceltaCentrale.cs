@@ -33,7 +33,7 @@ namespace Xwin.Forms
                         QParam param = new QParam();
                         param.Add("codice", QConvert.GetIntOrZero(vals[0].Trim()));
                         param.Add("versione", QConvert.GetIntOrZero(vals[1].Trim()));
-                        q.SetQuery("SELECT descrizione FROM centrali WHERE codice=@codice AND versione=@versione", "centrale", param);
+                        q.SetQuery("SELECT descrizione FROM centrali WHERE codice=@codice AND versione=@versione", param);
                         testo = q.GetRecordString(0, "descrizione") + " (" + vals[0].Trim() + " / " + vals[1].Trim() + ")";
                     }
                     Button b = new Button();
