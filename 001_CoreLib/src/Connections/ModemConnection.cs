@@ -73,7 +73,7 @@ namespace CoreLib.Connections
             this.versioneEE = versioneEE;
             this.codiceAccesso = codiceAccesso;
             this.codiceProgrammazione = codiceProgrammazione;
-            this.user_account = user_account;
+            this.user_account = 0;
             this.InitPort(comPort, baudRate, 8, Parity.None, StopBits.One, Handshake.None, numero);
         }
 
@@ -90,7 +90,7 @@ namespace CoreLib.Connections
             this.versioneEE = 0;
             this.codiceAccesso = 0;
             this.codiceProgrammazione = 0;
-            this.user_account = user_account;
+            this.user_account = 0;
             this.InitPort(comPort, baudRate, 8, Parity.None, StopBits.One, Handshake.None, numero);
         }
 
@@ -228,7 +228,7 @@ namespace CoreLib.Connections
                         serial.ReadTimeout = 2000;
                         // This discards anything else sent with the RING, so the CONNECT search
                         // starts on fresh lines.
-                        string restoBuffer = serial.ReadExisting();
+                        string restoBuffer = serial.BytesToRead > 0 ? serial.ReadExisting() : "";
                         serial.ReadTimeout = prev_timeout;
                         serial.Write("ATA" + EOL);
                         serial.ReadTimeout = this.reciveTimeout;
@@ -257,7 +257,7 @@ namespace CoreLib.Connections
                     {
                         connesso = true;
                         serial.ReadTimeout = 2000;
-                        string restoBuffer = serial.ReadExisting();
+                        string restoBuffer = serial.BytesToRead > 0 ? serial.ReadExisting() : "";
                         serial.ReadTimeout = prev_timeout;
 
                         Console.WriteLine("CONNECT: " + line + restoBuffer);
@@ -359,7 +359,7 @@ namespace CoreLib.Connections
                         serial.ReadTimeout = 2000;
                         // This drains the rest of the CONNECT response so it is not read as panel
                         // data.
-                        string restoBuffer = serial.ReadExisting();
+                        string restoBuffer = serial.BytesToRead > 0 ? serial.ReadExisting() : "";
 
                         serial.ReadTimeout = prev_timeout;
                         Console.WriteLine("CONNECT: " + line + restoBuffer);
