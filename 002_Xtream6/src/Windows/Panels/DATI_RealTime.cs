@@ -4,7 +4,7 @@
  *
  * Zone (0x2E, one state byte):
  *   bit 0 aperta, bit 1 esclusa, bit 2 tamper, bit 3 batteria bassa (radio),
- *   bit 4 sopravvivenza mancante (radio), bit 5 antimascheramento (radio), bit 6 anomalia sensore.
+ *   bit 4 antimascheramento (radio), bit 5 sopravvivenza mancante (radio), bit 6 anomalia sensore.
  * Sectors (0x2D, one state byte; none of bits 0-3 set = disinserito):
  *   bit 0 inserito ON, bit 1 HOME, bit 2 AREA, bit 3 PERIMETRO.
  * Outputs (0x29, one state byte):
@@ -12,13 +12,13 @@
  * System (0x80, one record per device; byte 0 = ((length - 2) << 4) | tipo, byte 1 = numero;
  * tipo 0 panel, 1 keypad, 2 satellite):
  *   byte 2: bit 0 mancanza rete, bit 1 batteria bassa, bit 2 batteria mancante, bit 3 tamper
- *           (contenitore), bit 4 tamper comunicazione, bit 5 fire, bit 6 interferenza, bit 7 OC TA;
- *   byte 3: bit 0 relè, bit 1 sirena, bit 2 anomalia GSM, bit 3 mancanza linea telefonica;
+ *           (contenitore), bit 4 tamper comunicazione, bit 5 fire, bit 6 interferenza, bit 7 sirena;
+ *   byte 3: bit 0 relè, bit 1 OC TA, bit 2 mancanza linea telefonica, bit 3 anomalia GSM;
  *   byte 4: fusibile guasto, bit n = fusibile n + 1;
- *   bytes 5-6: assorbimento in decimi di ampere (big-endian);
- *   panel only (tipo 0, numero 0): byte 7 livello GSM in % (0xFF = non disponibile),
- *   byte 8 tensione linea telefonica in volt (0xFF = non disponibile),
- *   bytes 9-10 credito SIM in centesimi (big-endian, 0xFFFF = non disponibile).
+ *   byte 5: assorbimento in decimi di ampere;
+ *   panel only (tipo 0, numero 0): byte 6 livello GSM (0xFF = non disponibile),
+ *   byte 7 tensione linea telefonica in volt (0xFF = non disponibile),
+ *   bytes 8-9 credito SIM in centesimi (big-endian, 0xFFFF = non disponibile).
  * A record shorter than a field leaves that field unset (false, 0 or "").
  */
 using System.Globalization;
@@ -47,8 +47,8 @@ namespace Xtream6.Windows.Panels
         public bool isEsclusa() { return Bit(1); }
         public bool isTamper() { return Bit(2); }
         public bool isRadioBB() { return Bit(3); }
-        public bool isRadioSopp() { return Bit(4); }
-        public bool isRadioAM() { return Bit(5); }
+        public bool isRadioAM() { return Bit(4); }
+        public bool isRadioSopp() { return Bit(5); }
         public bool isAnomaliaSensore() { return Bit(6); }
     }
 
@@ -95,11 +95,11 @@ namespace Xtream6.Windows.Panels
         public bool isTamperComm() { return Bit(2, 4); }
         public bool isFire() { return Bit(2, 5); }
         public bool isInterf() { return Bit(2, 6); }
-        public bool isOcTa() { return Bit(2, 7); }
+        public bool isSirena() { return Bit(2, 7); }
         public bool isRele() { return Bit(3, 0); }
-        public bool isSirena() { return Bit(3, 1); }
-        public bool isAnomaliaGsm() { return Bit(3, 2); }
-        public bool isMancanzaLineaTel() { return Bit(3, 3); }
+        public bool isOcTa() { return Bit(3, 1); }
+        public bool isMancanzaLineaTel() { return Bit(3, 2); }
+        public bool isAnomaliaGsm() { return Bit(3, 3); }
         public bool isFusubileGuasto1() { return Bit(4, 0); }
         public bool isFusubileGuasto2() { return Bit(4, 1); }
         public bool isFusubileGuasto3() { return Bit(4, 2); }
@@ -112,22 +112,22 @@ namespace Xtream6.Windows.Panels
         /// <summary>Current drawn, in ampere.</summary>
         public double GetAssorbimeto()
         {
-            return HaByte(6) ? Word(5) / 10.0 : 0;
+            return HaByte(5) ? stato.GetByteAt(5) / 10.0 : 0;
         }
 
         public string GetSegnaleGsm()
         {
-            return HaByte(7) && stato.GetByteAt(7) != 0xFF ? stato.GetByteAt(7) + " %" : "";
+            return HaByte(6) && stato.GetByteAt(6) != 0xFF ? stato.GetByteAt(6).ToString() : "";
         }
 
         public string GetVoltLineaTel()
         {
-            return HaByte(8) && stato.GetByteAt(8) != 0xFF ? stato.GetByteAt(8) + " V" : "";
+            return HaByte(7) && stato.GetByteAt(7) != 0xFF ? stato.GetByteAt(7) + " V" : "";
         }
 
         public string GetCredito()
         {
-            return HaByte(10) && Word(9) != 0xFFFF ? (Word(9) / 100.0).ToString("0.00", CultureInfo.CurrentCulture) : "";
+            return HaByte(9) && Word(8) != 0xFFFF ? (Word(8) / 100.0).ToString("0.00", CultureInfo.CurrentCulture) : "";
         }
     }
 }
