@@ -92,7 +92,7 @@ namespace Xtream6.Windows.XWeb
             lstIco.Items.Clear();
             imageList.Images.Clear();
 
-            string[] png_files = System.IO.Directory.GetFiles(p, "*.png");
+            string[] png_files = System.IO.Directory.GetFiles(p.Replace('\\', Path.DirectorySeparatorChar), "*.png");
             int i = 0;
             foreach (string item in png_files)
             {
