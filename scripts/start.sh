@@ -39,6 +39,14 @@ if ! mariadb-admin --socket="$SOCK" -u root ping >/dev/null 2>&1; then
 fi
 mariadb --socket="$SOCK" -u root -e "CREATE DATABASE IF NOT EXISTS xwin"
 
+# The panel stand-in on 127.0.0.1:10001 (FrmChooseConnection's TCP default), its EEPROM kept in
+# .data/panel.bin; PANEL_CLIENTE sets the customer code it answers with (0 = none set).
+PANEL="$REPO/stubs/PanelDevice/bin/Debug/net48/PanelDevice.exe"
+[ -f "$PANEL" ] || dotnet build "$REPO/stubs/PanelDevice/PanelDevice.csproj"
+MONO_IOMAP=all mono "$PANEL" --port 10001 --cliente "${PANEL_CLIENTE:-0}" --image "$REPO/.data/panel.bin" >"$REPO/.data/panel.log" 2>&1 &
+PANEL_PID=$!
+trap 'kill $PANEL_PID 2>/dev/null; [ -n "$MARIADB_PID" ] && kill $MARIADB_PID 2>/dev/null; wait 2>/dev/null' EXIT
+
 if [ -n "$DISPLAY" ]; then
     "$0" --run
 else
