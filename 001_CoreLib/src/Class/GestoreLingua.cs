@@ -638,9 +638,29 @@ namespace CoreLib.Class
                         if(gestore_log != null)
                             gestore_log.WriteLine("Premuto F1, Ricerca per capitolo {0} nel file {1}", help_topic_chosen, help_file);
                         
-                        Help.ShowHelp(sender_chosen, help_file, HelpNavigator.Topic, help_topic_chosen);
+                        if (Type.GetType("Mono.Runtime") == null)
+                            Help.ShowHelp(sender_chosen, help_file, HelpNavigator.Topic, help_topic_chosen);
+                        else
+                            ApriHelpMono(help_file, help_topic_chosen);
                     }
                     
+                }
+            }
+
+            // Mono has no HTML Help (its Help.ShowHelp does nothing): the topic opens in xchm.
+            private void ApriHelpMono(string help_file, string topic)
+            {
+                string chm = Path.GetFullPath(help_file.Replace('\\', Path.DirectorySeparatorChar));
+                try
+                {
+                    System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("xchm", "\"file:" + chm + "#xchm:/" + topic + "\"");
+                    psi.UseShellExecute = false;
+                    System.Diagnostics.Process.Start(psi);
+                }
+                catch (Exception ex)
+                {
+                    if (gestore_log != null)
+                        gestore_log.WriteLine("Impossibile avviare xchm per " + chm + ": " + ex.Message);
                 }
             }
             #endregion

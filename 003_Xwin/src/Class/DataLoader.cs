@@ -549,7 +549,7 @@ namespace Xwin.Class
                     if (dr.length <= 0)
                         continue;
                     if (pos_inizio + dr.length > max_len)
-                        continue;
+                        break;
 
                     if (dr.tipo == TIPO_COLONNA.T)
                         pa.Add(dr.name.Trim(), line.Substring(pos_inizio, dr.length).TrimEnd(' '));
