@@ -86,7 +86,8 @@ namespace Program.Tests
         }
     }
 
-    [CollectionDefinition("db")]
+    // Run alone: its tests (ImportTests) change the process's working folder.
+    [CollectionDefinition("db", DisableParallelization = true)]
     public class DbCollection : ICollectionFixture<DbFixture>
     {
     }

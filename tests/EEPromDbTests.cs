@@ -30,6 +30,7 @@ namespace Program.Tests
             Immagine img = new Immagine();
             img.a.IntValue = 0x1234;
             img.SaveToDB(77, 114, 256, "prova");
+            System.Threading.Thread.Sleep(5); // a row's key holds its millisecond: two saves within one collide
             img.SaveToDB(77, 114, 256, "letta", true);
 
             using (QDB q = new QDB())
