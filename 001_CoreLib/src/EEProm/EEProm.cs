@@ -103,7 +103,8 @@ namespace CoreLib.EEProm
         /// </summary>
         public void SaveToDB(int cliente, int idCentrale, int versioneEE, string descr, bool sincronizzata)
         {
-            string now = DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            DateTime t = DateTime.Now;
+            string now = t.ToString("yyyyMMddHHmmssfff");
             QParam param = new QParam();
             param.Add("codice_cliente", cliente);
             param.Add("TimeStamp", now);
@@ -113,8 +114,15 @@ namespace CoreLib.EEProm
             param.Add("eeprom", Convert.ToBase64String(ToByteArray()));
             param.Add("TimeStampSincronizzazione", sincronizzata ? now : "");
             param.Add("log_eeprom_centrali_exported_", 0);
+            // the key holds the millisecond: a second save within it takes the next one
             using (QDB qdb = new QDB())
-                qdb.Insert("log_eeprom_centrali", param);
+                while (!qdb.Insert("log_eeprom_centrali", param))
+                {
+                    t = t.AddMilliseconds(1);
+                    now = t.ToString("yyyyMMddHHmmssfff");
+                    param.Add("TimeStamp", now);
+                    param.Add("TimeStampSincronizzazione", sincronizzata ? now : "");
+                }
             __DESCRIZIONE = descr;
         }
     }
