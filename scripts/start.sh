@@ -45,7 +45,14 @@ PANEL="$REPO/stubs/PanelDevice/bin/Debug/net48/PanelDevice.exe"
 [ -f "$PANEL" ] || dotnet build "$REPO/stubs/PanelDevice/PanelDevice.csproj"
 MONO_IOMAP=all mono "$PANEL" --port 10001 --cliente "${PANEL_CLIENTE:-0}" --image "$REPO/.data/panel.bin" >"$REPO/.data/panel.log" 2>&1 &
 PANEL_PID=$!
-trap 'kill $PANEL_PID 2>/dev/null; [ -n "$MARIADB_PID" ] && kill $MARIADB_PID 2>/dev/null; wait 2>/dev/null' EXIT
+
+# The XWeb stand-in on 127.0.0.1:$XWEB_PORT (default 10080) with password $XWEB_PASSWORD (default
+# xweb), keeping what is published in .data/xweb: FrmXWebUploadFile's host is http://127.0.0.1:10080.
+XWEB="$REPO/stubs/XWebServer/bin/Debug/net48/XWebServer.exe"
+[ -f "$XWEB" ] || dotnet build "$REPO/stubs/XWebServer/XWebServer.csproj"
+mono "$XWEB" "${XWEB_PORT:-10080}" "${XWEB_PASSWORD:-xweb}" "$REPO/.data/xweb" >"$REPO/.data/xweb.log" 2>&1 &
+XWEB_PID=$!
+trap 'kill $PANEL_PID $XWEB_PID 2>/dev/null; [ -n "$MARIADB_PID" ] && kill $MARIADB_PID 2>/dev/null; wait 2>/dev/null' EXIT
 
 if [ -n "$DISPLAY" ]; then
     "$0" --run

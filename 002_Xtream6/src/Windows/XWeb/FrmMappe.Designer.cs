@@ -23,9 +23,6 @@ namespace Xtream6.Windows.XWeb
             this.btnAggiungiMappa = new System.Windows.Forms.Button();
             this.btnRimuoviMappa = new System.Windows.Forms.Button();
             this.chkVisibile = new System.Windows.Forms.CheckBox();
-            this.pnlDestra = new System.Windows.Forms.Panel();
-            this.prgIcona = new System.Windows.Forms.PropertyGrid();
-            this.pnlPulsantiIcone = new System.Windows.Forms.FlowLayoutPanel();
             this.btnAggiungiIcona = new System.Windows.Forms.Button();
             this.btnModificaIcona = new System.Windows.Forms.Button();
             this.btnRimuoviIcona = new System.Windows.Forms.Button();
@@ -37,8 +34,6 @@ namespace Xtream6.Windows.XWeb
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.pnlSinistra.SuspendLayout();
             this.pnlPulsantiMappe.SuspendLayout();
-            this.pnlDestra.SuspendLayout();
-            this.pnlPulsantiIcone.SuspendLayout();
             this.pnlBasso.SuspendLayout();
             this.pnlMappa.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pctMappa)).BeginInit();
@@ -65,9 +60,12 @@ namespace Xtream6.Windows.XWeb
             this.pnlPulsantiMappe.Controls.Add(this.btnAggiungiMappa);
             this.pnlPulsantiMappe.Controls.Add(this.btnRimuoviMappa);
             this.pnlPulsantiMappe.Controls.Add(this.chkVisibile);
+            this.pnlPulsantiMappe.Controls.Add(this.btnAggiungiIcona);
+            this.pnlPulsantiMappe.Controls.Add(this.btnModificaIcona);
+            this.pnlPulsantiMappe.Controls.Add(this.btnRimuoviIcona);
             this.pnlPulsantiMappe.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlPulsantiMappe.Name = "pnlPulsantiMappe";
-            this.pnlPulsantiMappe.Size = new System.Drawing.Size(180, 100);
+            this.pnlPulsantiMappe.Size = new System.Drawing.Size(180, 200);
             this.pnlPulsantiMappe.TabIndex = 1;
             // 
             // btnAggiungiMappa
@@ -97,38 +95,11 @@ namespace Xtream6.Windows.XWeb
             this.chkVisibile.UseVisualStyleBackColor = true;
             this.chkVisibile.CheckedChanged += new System.EventHandler(this.chkVisibile_CheckedChanged);
             // 
-            // pnlDestra
-            // 
-            this.pnlDestra.Controls.Add(this.prgIcona);
-            this.pnlDestra.Controls.Add(this.pnlPulsantiIcone);
-            this.pnlDestra.Dock = System.Windows.Forms.DockStyle.Right;
-            this.pnlDestra.Name = "pnlDestra";
-            this.pnlDestra.Size = new System.Drawing.Size(240, 500);
-            this.pnlDestra.TabIndex = 2;
-            // 
-            // prgIcona
-            // 
-            this.prgIcona.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.prgIcona.Name = "prgIcona";
-            this.prgIcona.TabIndex = 0;
-            this.prgIcona.ToolbarVisible = false;
-            this.prgIcona.PropertyValueChanged += new System.Windows.Forms.PropertyValueChangedEventHandler(this.prgIcona_PropertyValueChanged);
-            // 
-            // pnlPulsantiIcone
-            // 
-            this.pnlPulsantiIcone.Controls.Add(this.btnAggiungiIcona);
-            this.pnlPulsantiIcone.Controls.Add(this.btnModificaIcona);
-            this.pnlPulsantiIcone.Controls.Add(this.btnRimuoviIcona);
-            this.pnlPulsantiIcone.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlPulsantiIcone.Name = "pnlPulsantiIcone";
-            this.pnlPulsantiIcone.Size = new System.Drawing.Size(240, 100);
-            this.pnlPulsantiIcone.TabIndex = 1;
-            // 
             // btnAggiungiIcona
             // 
             this.btnAggiungiIcona.Name = "btnAggiungiIcona";
-            this.btnAggiungiIcona.Size = new System.Drawing.Size(230, 28);
-            this.btnAggiungiIcona.TabIndex = 0;
+            this.btnAggiungiIcona.Size = new System.Drawing.Size(170, 28);
+            this.btnAggiungiIcona.TabIndex = 3;
             this.btnAggiungiIcona.Text = "Aggiungi icona";
             this.btnAggiungiIcona.UseVisualStyleBackColor = true;
             this.btnAggiungiIcona.Click += new System.EventHandler(this.btnAggiungiIcona_Click);
@@ -136,8 +107,8 @@ namespace Xtream6.Windows.XWeb
             // btnModificaIcona
             // 
             this.btnModificaIcona.Name = "btnModificaIcona";
-            this.btnModificaIcona.Size = new System.Drawing.Size(230, 28);
-            this.btnModificaIcona.TabIndex = 1;
+            this.btnModificaIcona.Size = new System.Drawing.Size(170, 28);
+            this.btnModificaIcona.TabIndex = 4;
             this.btnModificaIcona.Text = "Modifica icona";
             this.btnModificaIcona.UseVisualStyleBackColor = true;
             this.btnModificaIcona.Click += new System.EventHandler(this.btnModificaIcona_Click);
@@ -145,8 +116,8 @@ namespace Xtream6.Windows.XWeb
             // btnRimuoviIcona
             // 
             this.btnRimuoviIcona.Name = "btnRimuoviIcona";
-            this.btnRimuoviIcona.Size = new System.Drawing.Size(230, 28);
-            this.btnRimuoviIcona.TabIndex = 2;
+            this.btnRimuoviIcona.Size = new System.Drawing.Size(170, 28);
+            this.btnRimuoviIcona.TabIndex = 5;
             this.btnRimuoviIcona.Text = "Elimina icona";
             this.btnRimuoviIcona.UseVisualStyleBackColor = true;
             this.btnRimuoviIcona.Click += new System.EventHandler(this.btnRimuoviIcona_Click);
@@ -198,7 +169,6 @@ namespace Xtream6.Windows.XWeb
             this.pctMappa.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pctMappa_MouseDown);
             this.pctMappa.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pctMappa_MouseMove);
             this.pctMappa.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pctMappa_MouseUp);
-            this.pctMappa.DoubleClick += new System.EventHandler(this.pctMappa_DoubleClick);
             // 
             // FrmMappe
             // 
@@ -208,7 +178,6 @@ namespace Xtream6.Windows.XWeb
             this.ClientSize = new System.Drawing.Size(900, 540);
             this.Controls.Add(this.pnlMappa);
             this.Controls.Add(this.pnlSinistra);
-            this.Controls.Add(this.pnlDestra);
             this.Controls.Add(this.pnlBasso);
             this.Name = "FrmMappe";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -216,8 +185,6 @@ namespace Xtream6.Windows.XWeb
             this.pnlSinistra.ResumeLayout(false);
             this.pnlPulsantiMappe.ResumeLayout(false);
             this.pnlPulsantiMappe.PerformLayout();
-            this.pnlDestra.ResumeLayout(false);
-            this.pnlPulsantiIcone.ResumeLayout(false);
             this.pnlBasso.ResumeLayout(false);
             this.pnlMappa.ResumeLayout(false);
             this.pnlMappa.PerformLayout();
@@ -233,9 +200,6 @@ namespace Xtream6.Windows.XWeb
         private System.Windows.Forms.Button btnAggiungiMappa;
         private System.Windows.Forms.Button btnRimuoviMappa;
         private System.Windows.Forms.CheckBox chkVisibile;
-        private System.Windows.Forms.Panel pnlDestra;
-        private System.Windows.Forms.PropertyGrid prgIcona;
-        private System.Windows.Forms.FlowLayoutPanel pnlPulsantiIcone;
         private System.Windows.Forms.Button btnAggiungiIcona;
         private System.Windows.Forms.Button btnModificaIcona;
         private System.Windows.Forms.Button btnRimuoviIcona;

@@ -13,8 +13,7 @@ namespace Xtream6.Windows.XWeb
 {
     /// <summary>
     /// The maps that XWeb publishes: background images with icons of the panel's devices, outputs,
-    /// zones and sectors placed on them (FrmAddIco), dragged into position and shown in a property
-    /// grid. Each customer's maps are kept in .\xweb\&lt;codice cliente&gt;\ as GMap.SaveToFolder
+    /// zones and sectors placed on them (FrmAddIco) and dragged into position. Each customer's maps are kept in .\xweb\&lt;codice cliente&gt;\ as GMap.SaveToFolder
     /// packs them: map_config.js, maps\ and icons\.
     /// </summary>
     public partial class FrmMappe : Form
@@ -24,6 +23,7 @@ namespace Xtream6.Windows.XWeb
         private Xtream6EEprom eeprom;
         private GMap gmap;
         private Dictionary<Icona, Image> immagini_icone = new Dictionary<Icona, Image>();
+        private Icona icona_selezionata = null;
         private Icona icona_trascinata = null;
         private Point presa;
 
@@ -44,15 +44,7 @@ namespace Xtream6.Windows.XWeb
             {
                 try
                 {
-                    GMap g = GMap.FromJSON(Path.GetFullPath(CartellaMappe) + Path.DirectorySeparatorChar, File.ReadAllText(file, Encoding.Default));
-                    // FromJSON joins the stored URLs with '\'.
-                    foreach (Map m in g.Maps)
-                    {
-                        m.mapPath = m.mapPath.Replace('\\', Path.DirectorySeparatorChar);
-                        foreach (Icona ico in m.Icons)
-                            ico.icoPath = ico.icoPath.Replace('\\', Path.DirectorySeparatorChar);
-                    }
-                    return g;
+                    return GMap.FromJSON(Path.GetFullPath(CartellaMappe) + Path.DirectorySeparatorChar, File.ReadAllText(file, Encoding.Default));
                 }
                 catch (Exception ex)
                 {
@@ -80,24 +72,19 @@ namespace Xtream6.Windows.XWeb
             get { return lstMappe.SelectedItem as Map; }
         }
 
-        private Icona IconaCorrente
-        {
-            get { return prgIcona.SelectedObject as Icona; }
-        }
-
         private void AggiornaPulsanti()
         {
             bool mappa = MappaCorrente != null;
             btnRimuoviMappa.Enabled = mappa;
             chkVisibile.Enabled = mappa;
             btnAggiungiIcona.Enabled = mappa;
-            btnModificaIcona.Enabled = IconaCorrente != null;
-            btnRimuoviIcona.Enabled = IconaCorrente != null;
+            btnModificaIcona.Enabled = icona_selezionata != null;
+            btnRimuoviIcona.Enabled = icona_selezionata != null;
         }
 
         private void SelezionaIcona(Icona ico)
         {
-            prgIcona.SelectedObject = ico;
+            icona_selezionata = ico;
             AggiornaPulsanti();
             pctMappa.Invalidate();
         }
@@ -192,7 +179,7 @@ namespace Xtream6.Windows.XWeb
 
         private void btnModificaIcona_Click(object sender, EventArgs e)
         {
-            Icona ico = IconaCorrente;
+            Icona ico = icona_selezionata;
             if (ico == null)
                 return;
             FrmAddIco fa = new FrmAddIco(ico, eeprom);
@@ -207,7 +194,7 @@ namespace Xtream6.Windows.XWeb
 
         private void btnRimuoviIcona_Click(object sender, EventArgs e)
         {
-            Icona ico = IconaCorrente;
+            Icona ico = icona_selezionata;
             if (ico == null)
                 return;
             ico.Remove();
@@ -227,7 +214,7 @@ namespace Xtream6.Windows.XWeb
                     e.Graphics.DrawImage(img, r);
                 else
                     e.Graphics.DrawRectangle(Pens.Gray, r);
-                if (ico == IconaCorrente)
+                if (ico == icona_selezionata)
                     e.Graphics.DrawRectangle(Pens.Red, r.X - 1, r.Y - 1, r.Width + 1, r.Height + 1);
             }
         }
@@ -268,20 +255,7 @@ namespace Xtream6.Windows.XWeb
 
         private void pctMappa_MouseUp(object sender, MouseEventArgs e)
         {
-            if (icona_trascinata == null)
-                return;
             icona_trascinata = null;
-            prgIcona.Refresh();
-        }
-
-        private void pctMappa_DoubleClick(object sender, EventArgs e)
-        {
-            btnModificaIcona_Click(sender, e);
-        }
-
-        private void prgIcona_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
-        {
-            pctMappa.Invalidate();
         }
 
         /// <summary>
