@@ -63,7 +63,7 @@ namespace Program.Tests
             }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

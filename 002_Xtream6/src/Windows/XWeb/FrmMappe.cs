@@ -13,8 +13,9 @@ namespace Xtream6.Windows.XWeb
 {
     /// <summary>
     /// The maps that XWeb publishes: background images with icons of the panel's devices, outputs,
-    /// zones and sectors placed on them (FrmAddIco) and dragged into position. Each customer's maps are kept in .\xweb\&lt;codice cliente&gt;\ as GMap.SaveToFolder
-    /// packs them: map_config.js, maps\ and icons\.
+    /// zones and sectors placed on them (FrmAddIco) and dragged into position. Each customer's maps
+    /// are kept in .\xweb\&lt;codice cliente&gt;\ as GMap.SaveToFolder packs them: map_config.js,
+    /// maps\ and icons\.
     /// </summary>
     public partial class FrmMappe : Form
     {
