@@ -1,8 +1,8 @@
 #!/bin/bash
 # Starts the program: builds 003_Xwin when needed, starts MariaDB (data under ./.data/mariadb, made on
 # first use, port 3307 on 127.0.0.1), creates the database xwin when missing and runs Xwin.exe under
-# Mono in its output folder (under xvfb-run when there is no DISPLAY). Waits for restarted instances
-# of the program, then stops the MariaDB it started.
+# Mono in its output folder (under xvfb-run when there is no DISPLAY), with the FTP server of the sync
+# (scripts/ftp-server.sh). Waits for restarted instances of the program, then stops the servers it started.
 set -e
 REPO="$(cd "$(dirname "$0")/.." && pwd)"
 OUT="$REPO/003_Xwin/bin/Debug/net48"
@@ -11,8 +11,11 @@ EXE="$OUT/Xwin.exe"
 if [ "$1" = "--run" ]; then
     cd "$OUT"
     MONO_IOMAP=all mono "$EXE" || true
-    # Application.Restart and the updater start a new instance before the old one ends.
-    while pgrep -f "$EXE" >/dev/null; do sleep 1; done
+    # Application.Restart and the updater (AutoUpdate.exe, which starts the program again after it
+    # ends) run on in this folder: wait while a Mono process works here.
+    cd /
+    in_uso() { for p in $(pgrep mono); do [ "$(readlink /proc/$p/cwd)" = "$OUT" ] && return 0; done; return 1; }
+    while in_uso; do sleep 1; done
     exit 0
 fi
 
@@ -38,6 +41,12 @@ if ! mariadb-admin --socket="$SOCK" -u root ping >/dev/null 2>&1; then
     done
 fi
 mariadb --socket="$SOCK" -u root -e "CREATE DATABASE IF NOT EXISTS xwin"
+
+# The FTP server of the sync, at the port of init.xml's Ftp.Customer.Port (Ftp.DRAMEVAN names the same).
+FTP_PORT=$(sed -n '/<Customer>/,/<\/Customer>/s:.*<Port>\([0-9]*\)</Port>.*:\1:p' "$OUT/Config/init.xml")
+FTP_PORT="${FTP_PORT:-2121}" "$REPO/scripts/ftp-server.sh" >"$REPO/.data/ftp.log" 2>&1 &
+FTP_PID=$!
+trap 'kill $FTP_PID $MARIADB_PID 2>/dev/null; wait $FTP_PID $MARIADB_PID 2>/dev/null' EXIT
 
 if [ -n "$DISPLAY" ]; then
     "$0" --run

@@ -451,6 +451,7 @@ namespace Xwin.Forms
 			try
 			{
 				client.RemoteHost = dramevan_host;
+				client.ControlPort = QConvert.GetIntOrZero(dramevan_port);
 				client.CloseStreamsAfterTransfer = true;
                 if (dramevan_passivemode == "0") client.ConnectMode = FTPConnectMode.ACTIVE;
                 Program.gestoreLog.WriteLine("Connessione al server ftp {0}, username {1}, passivemode={2}", dramevan_host, dramevan_user, dramevan_passivemode == "0" ? 0 : 1);
@@ -470,6 +471,7 @@ namespace Xwin.Forms
                 int nr = AddRowToDataGrid(_TL("Impossibile stabilire la connessione con il server ftp"));
                 SetStatusString(nr, false);
 				connesso_ftp = false;
+				errore_connessione_ftp = true;
 			}
 
             #endregion FTP Server DRAMEVAN
@@ -606,6 +608,7 @@ namespace Xwin.Forms
                 try
 				{
 					client.RemoteHost = cl_host;
+					client.ControlPort = QConvert.GetIntOrZero(cl_port);
                     client.CloseStreamsAfterTransfer = true;
                     if (cl_passivemode   == "0") client.ConnectMode = FTPConnectMode.ACTIVE;
                     Program.gestoreLog.WriteLine("Connessione al server ftp {0}, username {1}, passivemode={2}", cl_host, cl_user, cl_passivemode == "0" ? 0 : 1);
@@ -625,6 +628,7 @@ namespace Xwin.Forms
                     int nr = AddRowToDataGrid(_TL("Impossibile stabilire la connessione con il server ftp"));
                     SetStatusString(nr, false);
 					connesso_ftp = false;
+					errore_connessione_ftp = true;
 				}
                 #endregion Connessione al Server ftp cliente
 
@@ -792,7 +796,7 @@ namespace Xwin.Forms
                                 {
                                     string user                   = r["codice"].ToString();
                                     FastZip fz                    = new FastZip();
-                                    string local_filename         = local_export + "\\data_" + System.DateTime.Now.ToString("yyyyMMssHHmmss") + ".zip";
+                                    string local_filename         = local_export + "\\data_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".zip";
                                     string remote_fileName        = download_dir.Replace("$USER", user) + "/" + System.IO.Path.GetFileName(local_filename);
                                     fz.CreateZip(local_filename, local_export + user, true, "");
                                     if (!this.SafeUploadFile(client, local_filename, upload_dir.Replace("$USER", user), _TL("Invio aggiornameni per l'utente") + " " + user))
@@ -806,9 +810,9 @@ namespace Xwin.Forms
                         {
                             string user                    = "ADMIN";
                             FastZip      fz                = new FastZip();
-                            string local_filename          = local_export + "\\" + Program.CODICE_UTENTE + "_" + System.DateTime.Now.ToString("yyyyMMssHHmmss") + ".zip";
+                            string local_filename          = local_export + "\\" + Program.CODICE_UTENTE + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".zip";
                             string remote_fileName         = upload_dir.Replace("$USER", user) + "/" + System.IO.Path.GetFileName(local_filename);
-                            fz.CreateZip(local_filename, local_export + user, true, "");
+                            fz.CreateZip(local_filename, local_export + Program.CODICE_UTENTE, true, "");
                             try { client.MkDir(user); } catch { }
                             if (!this.SafeUploadFile(client, local_filename, upload_dir.Replace("$USER", user), string.Format(_TL("Invio aggiornameni per l'utente {0}"), user)))
                             {
@@ -894,6 +898,7 @@ namespace Xwin.Forms
                 //---------------------
                 MessageBox.Show(_TL("Sono presenti aggiornamenti sui dati.\nSi prega di riavviare l'applicativo"), _TL("Download aggiornamenti"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 FrmMain.gestoreStato.CambiaStato(Xwin.Class.GestioneStato.STATI.RESTART);
+                return;
 			}
 			if(errore_connessione_ftp)
 			{
