@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
@@ -242,19 +243,48 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>The program's UI thread for the import's worker: what it posts runs in order on the test's thread.</summary>
+        private class CodaUi : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>> coda = new ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                coda.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+            }
+
+            public void Esegui()
+            {
+                KeyValuePair<SendOrPostCallback, object> p;
+                while (coda.TryDequeue(out p))
+                    p.Key(p.Value);
+            }
+        }
+
         /// <summary>What the restarted program does first: the import of Sync\IN (IMPORT_DATA).</summary>
         private void Importa()
         {
-            Messaggi(() =>
+            SynchronizationContext prima = SynchronizationContext.Current;
+            CodaUi ui = new CodaUi();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            try
             {
-                FrmMain.gestoreStato.CambiaStato(GestioneStato.STATI.IMPORT_DATA);
-                Stopwatch sw = Stopwatch.StartNew();
-                while (FrmMain.gestoreStato.StatoCorrente != GestioneStato.STATI.READY && sw.Elapsed.TotalSeconds < 60)
+                Messaggi(() =>
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-            });
+                    FrmMain.gestoreStato.CambiaStato(GestioneStato.STATI.IMPORT_DATA);
+                    Stopwatch sw = Stopwatch.StartNew();
+                    while (FrmMain.gestoreStato.StatoCorrente != GestioneStato.STATI.READY && sw.Elapsed.TotalSeconds < 60)
+                    {
+                        ui.Esegui();
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                });
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(prima);
+            }
             Assert.Equal(GestioneStato.STATI.READY, FrmMain.gestoreStato.StatoCorrente);
             InRiavvio();
         }
