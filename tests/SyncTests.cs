@@ -118,13 +118,13 @@ namespace Program.Tests
 
         public void Dispose()
         {
+            ftp.Dispose();
             Directory.SetCurrentDirectory(cwd);
             GlobalQDB.ConnectionString = db.ConnectionString;
             if (FrmMain.frmActionBar != null)
                 FrmMain.frmActionBar.Dispose();
             if (frmMain != null)
                 frmMain.Dispose();
-            ftp.Dispose();
             try
             {
                 using (MySqlConnection c = new MySqlConnection(db.ConnectionString))
