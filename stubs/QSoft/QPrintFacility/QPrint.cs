@@ -139,16 +139,23 @@ namespace QPrintFacility
                     return false;
                 PageSettings pg = dlg.PageSettings;
                 imp.stampante = dlg.PrinterSettings.PrinterName ?? "";
+                // The dialog works in hundredths of an inch: back to the tenth of a millimetre
+                // for the paper, to the whole millimetre (as the dialog shows them) for the margins.
                 imp.carta = pg.PaperSize.PaperName;
-                imp.larghezza = pg.PaperSize.Width * MM_CENTESIMI;
-                imp.altezza = pg.PaperSize.Height * MM_CENTESIMI;
+                imp.larghezza = InMm(pg.PaperSize.Width, 1);
+                imp.altezza = InMm(pg.PaperSize.Height, 1);
                 imp.orizzontale = pg.Landscape;
-                imp.sinistro = pg.Margins.Left * MM_CENTESIMI;
-                imp.destro = pg.Margins.Right * MM_CENTESIMI;
-                imp.superiore = pg.Margins.Top * MM_CENTESIMI;
-                imp.inferiore = pg.Margins.Bottom * MM_CENTESIMI;
+                imp.sinistro = InMm(pg.Margins.Left, 0);
+                imp.destro = InMm(pg.Margins.Right, 0);
+                imp.superiore = InMm(pg.Margins.Top, 0);
+                imp.inferiore = InMm(pg.Margins.Bottom, 0);
                 return true;
             }
+        }
+
+        private static float InMm(int centesimi, int decimali)
+        {
+            return (float)Math.Round(centesimi * MM_CENTESIMI, decimali);
         }
 
         private SizeF DimensioneFoglio()
@@ -190,10 +197,18 @@ namespace QPrintFacility
                 doc.BeginPrint += delegate { corrente = 0; };
                 doc.PrintPage += delegate (object sender, PrintPageEventArgs e)
                 {
-                    // The printer graphics work in hundredths of an inch from the printable corner.
+                    // Drawn from the printable corner in hundredths of an inch, as the bounds are;
+                    // on a printer in points, as libgdiplus places a printer's text in points
+                    // whatever the page unit.
                     KeyValuePair<QPage, int> f = fogli[corrente];
-                    f.Key.Disegna(e.Graphics, 1 / MM_CENTESIMI, e.MarginBounds.Left - e.PageSettings.HardMarginX,
-                                  e.MarginBounds.Top - e.PageSettings.HardMarginY, f.Value, corrente + 1);
+                    float unita = 1;
+                    if (!doc.PrintController.IsPreview)
+                    {
+                        e.Graphics.PageUnit = GraphicsUnit.Point;
+                        unita = 0.72f;
+                    }
+                    f.Key.Disegna(e.Graphics, unita / MM_CENTESIMI, (e.MarginBounds.Left - e.PageSettings.HardMarginX) * unita,
+                                  (e.MarginBounds.Top - e.PageSettings.HardMarginY) * unita, f.Value, corrente + 1);
                     corrente++;
                     e.HasMorePages = corrente < fogli.Count;
                 };
@@ -205,6 +220,7 @@ namespace QPrintFacility
                         {
                             dlg.Document = doc;
                             dlg.WindowState = FormWindowState.Maximized;
+                            StampaDaAnteprima(dlg, doc);
                             dlg.ShowDialog();
                         }
                     }
@@ -217,6 +233,35 @@ namespace QPrintFacility
                 {
                     MessageBox.Show(ex.Message, "Stampa", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Mono's preview dialog has a toolbar whose print button (the first) does nothing: here
+        /// it prints the document. The .NET dialog has a ToolStrip and prints by itself.
+        /// </summary>
+        private static void StampaDaAnteprima(PrintPreviewDialog dlg, PrintDocument doc)
+        {
+            foreach (Control c in dlg.Controls)
+            {
+                ToolBar tb = c as ToolBar;
+                if (tb == null)
+                    continue;
+                tb.ButtonClick += delegate (object sender, ToolBarButtonClickEventArgs e)
+                {
+                    if (tb.Buttons.IndexOf(e.Button) != 0)
+                        return;
+                    try
+                    {
+                        // The preview left its own controller on the document.
+                        doc.PrintController = new StandardPrintController();
+                        doc.Print();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Stampa", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                };
             }
         }
 

@@ -174,7 +174,11 @@ namespace Xtream6.Windows.Panels
 
                 }
 
-                if (TiffToPdf(temp_path, pdf_temp_path))
+                bool pdf_creato = TiffToPdf(temp_path, pdf_temp_path);
+                // Runs only after TiffToPdf has disposed its image of this file.
+                System.IO.File.Delete(temp_path);
+
+                if (pdf_creato)
                 {
 
                     // The PDF keeps its temp file name, so each export lands in .\Pdf under a new
@@ -185,8 +189,6 @@ namespace Xtream6.Windows.Panels
                     // files.
                     System.Diagnostics.Process.Start(pdf_path);
                 }
-                // Runs only after TiffToPdf has disposed its image of this file.
-                System.IO.File.Delete(temp_path);
             }
             catch
             { }
@@ -212,7 +214,7 @@ namespace Xtream6.Windows.Panels
             qt.AddImage(Xtream6Class.mainP.GestoreSkin.GetSkinImage("Logo"));
             String s = Application.ProductName + " versione " + Application.ProductVersion + "\n\r";
 
-            s += _TL("Descrizione EEprom:") + " " + eeprom.__DESCRIZIONE;
+            s += _TL("Descrizione EEprom:") + " " + eeprom.__DESCRIZIONE + "\n\r";
 
             s += _TL("Documento stampato in data") + " " + DateTime.Now.ToString() + "\n\r";
             qt.InsertCell(1);
