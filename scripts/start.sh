@@ -47,6 +47,9 @@ MONO_IOMAP=all mono "$PANEL" --port 10001 --cliente "${PANEL_CLIENTE:-0}" --imag
 PANEL_PID=$!
 trap 'kill $PANEL_PID 2>/dev/null; [ -n "$MARIADB_PID" ] && kill $MARIADB_PID 2>/dev/null; wait 2>/dev/null' EXIT
 
+# The printer (CUPS with the cups-pdf printer "PDF", the default destination) for the print job.
+"$REPO/scripts/printer.sh" || echo "start.sh: no printer (CUPS, cups-pdf)" >&2
+
 if [ -n "$DISPLAY" ]; then
     "$0" --run
 else
