@@ -62,6 +62,9 @@ FTP_PORT="${FTP_PORT:-2121}" "$REPO/scripts/ftp-server.sh" >"$REPO/.data/ftp.log
 FTP_PID=$!
 trap 'kill $PANEL_PID $XWEB_PID $FTP_PID $MARIADB_PID 2>/dev/null; wait 2>/dev/null' EXIT
 
+# The printer (CUPS with the cups-pdf printer "PDF", the default destination) for the print job.
+"$REPO/scripts/printer.sh" || echo "start.sh: no printer (CUPS, cups-pdf)" >&2
+
 if [ -n "$DISPLAY" ]; then
     "$0" --run
 else
