@@ -186,6 +186,7 @@ namespace Program.Tests
         }
     }
 
+    [Collection("db")]   // not beside the Xwin tests, which change the working directory too
     public class GestoreLinguaTests : IDisposable
     {
         private readonly string dir;

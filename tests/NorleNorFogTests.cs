@@ -8,6 +8,8 @@ using FogSystemProtocol = CoreLib.Connections.ProtocolloA4.FogSystemProtocol;
 
 namespace Program.Tests
 {
+    using NorleNor = PanelDevice.NorleNor;   // Xwin's driver stand-ins hold a namespace NorleNor
+
     // CoreLib's NorleNor and FogSystem calls against the panel stand-in with a NorleNor sensor
     // (number 1, 0xC1) and a FogSystem unit (number 2, 0xF2) on its bus, over TCP.
     public class NorleNorFogTests : IDisposable
