@@ -225,5 +225,40 @@ namespace Program.Tests
                 "LOAD_CENTRALE 3 Centrale Xtream32 (tipo 115, versione eeprom 256) del cliente 3."
             }, visto);
         }
+
+        [Fact]
+        public void AnXtream6CustomerOpensItsPanelWithItsLastSavedImage()
+        {
+            string caricata = null;
+            using (Sessione s = Archivio())
+            {
+                new DefLoader(".\\Defs\\IN\\").CreateTableOnDB("log_eeprom_centrali", true, true);
+                using (QDB q = new QDB())
+                {
+                    q.ExecuteQuery("INSERT INTO clienti (codice, Nome, codice_centrale, versione) VALUES (4, 'Gialli Sara', 114, 256)");
+                    foreach (string[] r in new[] { new[] { "20260101000000000", "Vecchia" }, new[] { "20260201000000000", "Ultima" } })
+                    {
+                        QParam p = new QParam();
+                        p.Add("codice_cliente", 4);
+                        p.Add("TimeStamp", r[0]);
+                        p.Add("codice_centrale", 114);
+                        p.Add("versione", 256);
+                        p.Add("descrizione", r[1]);
+                        p.Add("eeprom", System.Convert.ToBase64String(new byte[86016]));
+                        q.Insert("log_eeprom_centrali", p);
+                    }
+                }
+                s.Menu("btnClienti")
+                    .Su("FrmListaClienti", f =>
+                    {
+                        Scegli(f, "Gialli");
+                        Sessione.Clic(f, "btnCentrale");
+                    })
+                    .Quando(() => Sessione.Stato == GestioneStato.STATI.LOAD_CENTRALE,
+                        () => caricata = FrmMain.gestoreStato.centraleLIB + " " + FrmMain.gestoreStato.centraleLIB.Eeprom.__DESCRIZIONE)
+                    .Esegui();
+            }
+            Assert.Equal("Xtream6.Xtream6Class Ultima", caricata);
+        }
     }
 }

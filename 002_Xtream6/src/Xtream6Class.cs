@@ -57,7 +57,7 @@ namespace Xtream6
                     QParam param = new QParam();
                     param.Add("codice_cliente", mainP.CodiceCliente);
                     param.Add("codice_centrale", IDCentrale);
-                    qdb.SetQuery("SELECT eeprom, descrizione FROM log_eeprom_centrali WHERE codice_cliente=@codice_cliente AND codice_centrale=@codice_centrale ORDER BY TimeStamp DESC LIMIT 1", "log_eeprom_centrali", param);
+                    qdb.SetQuery("SELECT eeprom, descrizione FROM log_eeprom_centrali WHERE codice_cliente=@codice_cliente AND codice_centrale=@codice_centrale ORDER BY TimeStamp DESC LIMIT 1", param);
                     string dati = qdb.GetRecordString(0, "eeprom");
                     if (dati != "")
                     {
@@ -70,7 +70,7 @@ namespace Xtream6
                     param.Clear();
                     param.Add("codice", IDCentrale);
                     param.Add("versione", VersioneEE);
-                    qdb.SetQuery("SELECT EEPromDefault FROM centrali WHERE codice=@codice AND versione=@versione", "centrali", param);
+                    qdb.SetQuery("SELECT EEPromDefault FROM centrali WHERE codice=@codice AND versione=@versione", param);
                     dati = qdb.GetRecordString(0, "EEPromDefault");
                     if (dati != "")
                     {
