@@ -176,6 +176,7 @@ namespace PanelDevice
             AggiungiEvento(ora.AddMinutes(-30), CodiceEvento.APERTURA_ZONA, 0, 1, 0);
             AggiungiEvento(ora.AddMinutes(-29), CodiceEvento.CHIUSURA_ZONA, 0, 1, 0);
             AggiungiEvento(ora.AddMinutes(-10), CodiceEvento.APERTURA_ZONA, 0, 4, 0);
+            eventi[eventi.Count - 1][10] = 0x03; // the alarm called phone numbers 1 and 2
             tabelle[Tabella.Zone][5] = StatoBit.ZONA_APERTA;
         }
 
@@ -559,6 +560,8 @@ namespace PanelDevice
             int utente = d.Length >= 8 ? TrovaUtente(codice) : -1;
             if (utente < 0)
             {
+                // a refused code leaves nobody logged in
+                utenteConnesso = -1;
                 r.Add(PacchettoA4.NACK(dst));
                 return;
             }

@@ -80,6 +80,11 @@ namespace Xtream6.Windows.Panels
         /// </summary>
         private bool terminaThread = false;
         /// <summary>
+        /// Set on the worker thread once bw_DoWork has returned; CloseMe waits for it, so the two
+        /// threads never talk to the panel at once.
+        /// </summary>
+        private ManualResetEvent fine_thread = new ManualResetEvent(false);
+        /// <summary>
         /// Commands from the UI for the worker; every access locks the list itself.
         /// </summary>
         private List<Operation> lst_op_queue = new List<Operation>();
@@ -163,6 +168,7 @@ namespace Xtream6.Windows.Panels
             bw.WorkerSupportsCancellation = true;
             bw.WorkerReportsProgress = true;
             bw.DoWork += new DoWorkEventHandler(bw_DoWork);
+            bw.DoWork += delegate { fine_thread.Set(); };
             bw.ProgressChanged += new ProgressChangedEventHandler(bw_ProgressChanged);
             bw.RunWorkerAsync();
         }
@@ -319,11 +325,14 @@ namespace Xtream6.Windows.Panels
                     }
                     else
                     {
-                        // Without a valid login the grids are emptied on every pass.
-                        dgSettori.Rows.Clear();
-                        dgSys.Rows.Clear();
-                        dgZone.Rows.Clear();
-                        dgUscite.Rows.Clear();
+                        // Without a valid login the grids are emptied on every pass, on the UI thread.
+                        BeginInvoke((MethodInvoker)delegate
+                        {
+                            dgSettori.Rows.Clear();
+                            dgSys.Rows.Clear();
+                            dgZone.Rows.Clear();
+                            dgUscite.Rows.Clear();
+                        });
                     }
                     // The queue is checked under its lock, but the command runs outside it, so the
                     // UI can keep adding operations meanwhile.
@@ -1694,12 +1703,10 @@ namespace Xtream6.Windows.Panels
             closing = true;
             terminaThread = true;
             Cursor.Current = Cursors.WaitCursor;
-            // CancelAsync only sets CancellationPending, which DoWork does not read, so this loop
-            // ends as soon as the flag is set. terminaThread is what ends the worker loop.
-            while (bw != null && !bw.CancellationPending)
+            // terminaThread ends the worker loop after its current pass; logout and BYE wait for it.
+            if (bw != null)
             {
-                System.Threading.Thread.Sleep(250);
-                bw.CancelAsync();
+                fine_thread.WaitOne();
             }
             // Logout and BYE are sent only while the protocol still reports a session, and in this
             // order, before the link itself is closed.
