@@ -1,0 +1,183 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using CoreLib.Connections;
+using PanelDevice;
+using Xtream6.EEprom;
+using Xtream6.Windows;
+using Xtream6.Windows.Panels;
+using Xunit;
+
+namespace Program.Tests
+{
+    /// <summary>
+    /// The real-time job against the panel stand-in over TCP: the panel as ActiveForm opens it,
+    /// the state bytes as the DATI_* classes read them, and the frames of the event memory. In the
+    /// "db" collection: the panel uses the library's statics and Application.OpenForms.
+    /// </summary>
+    [Collection("db")]
+    public class RealTimeTests : IDisposable
+    {
+        private readonly Centrale centrale = new Centrale(114, 1);
+        private readonly TcpServer server;
+        private TcpConnection connessione;
+
+        public RealTimeTests()
+        {
+            server = new TcpServer(centrale, 0);
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            if (connessione != null)
+                connessione.Disconnect();
+            server.Stop();
+        }
+
+        private ProtocolloA4 Connetti()
+        {
+            connessione = new TcpConnection("127.0.0.1", server.Porta, 2000, 2000);
+            ProtocolloA4 p = new ProtocolloA4(connessione);
+            Assert.Equal(1, p.StabilisciConnessione(2000, 1, 114, 0x0100, 0, 0));
+            return p;
+        }
+
+        private static void Attendi(Func<bool> condizione)
+        {
+            DateTime fine = DateTime.Now.AddSeconds(15);
+            while (!condizione() && DateTime.Now < fine)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condizione());
+        }
+
+        private static void Clic(object o, string gestore)
+        {
+            o.GetType().GetMethod(gestore, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void ThePanelLogsInArmsASectorAndLogsOutOnExit()
+        {
+            Libreria.Parametri(1, 114);
+            SynchronizationContext prima = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Xtream6EEprom ee = new Xtream6EEprom();
+                using (ActiveForm af = new ActiveForm(ee))
+                {
+                    af.Show();
+                    ProtocolloA4 pa4 = new ProtocolloA4(new TcpConnection("127.0.0.1", server.Porta, 2000, 2000));
+                    ctrlRealTime rt;
+                    using (new Xtream6PanelTests.Risposte(f =>
+                    {
+                        ((FrmLoginRealTime)f).txtUser.Text = "123456";
+                        Xtream6PanelTests.Campo<Button>(f, "btnOk").PerformClick();
+                    }))
+                        rt = new ctrlRealTime(ee, pa4, af);
+                    af.ShowPanel(rt, true);
+                    DataGridView settori = Xtream6PanelTests.Campo<DataGridView>(rt, "dgSettori");
+                    Attendi(() => settori.Rows.Count > 0);
+                    Assert.Equal(0, centrale.UtenteConnesso);
+
+                    // INSERIMENTO ON on the first cell: sector 1
+                    Clic(rt, "impostaONToolStripMenuItem_Click");
+                    Attendi(() => centrale.GetTabella(Tabella.Settori)[1] == StatoBit.SETTORE_ON);
+                    Attendi(() => settori[0, 0].Style.BackColor == System.Drawing.Color.Red);
+
+                    // ESCI: logout and BYE, and the panel goes
+                    Clic(rt, "toolStripStatusLabel2_Click");
+                    Assert.True(rt.IsDisposed);
+                    Assert.Equal(-1, centrale.UtenteConnesso);
+                    Assert.False(pa4.isConnected());
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(prima);
+            }
+        }
+
+        private static int Modo(DATI_SETTORE s)
+        {
+            return (s.isArmedON() ? 1 : 0) | (s.isArmedHO() ? 2 : 0) | (s.isArmedAREA() ? 4 : 0) | (s.isArmedPERI() ? 8 : 0) | (s.isDisarmed() ? 16 : 0);
+        }
+
+        [Fact]
+        public void TheDatiClassesReadTheStateBytesThePanelAnswers()
+        {
+            ProtocolloA4 p = Connetti();
+            bool errore;
+
+            // a wrong user code is refused, and the commands with it
+            Assert.Equal(0, p.DoLogin(999999, 0));
+            p.EscludiZona(2, true, out errore);
+            Assert.True(errore);
+            Assert.Equal(1, p.DoLogin(123456, 1));
+
+            // modes 0 ON, 1 HOME, 2 AREA, 3 PERIMETRO, 4 off; sector 0 sets them all
+            for (byte m = 0; m <= 4; m++)
+            {
+                Assert.Equal(m < 4 ? 1 << m : 16, Modo(new DATI_SETTORE { stato = p.SetStatoSettore(1, m, out errore)[1] }));
+                Assert.False(errore);
+            }
+            Assert.All(p.SetStatoSettore(0, 1, out errore).Values, s => Assert.Equal(2, Modo(new DATI_SETTORE { stato = s })));
+            Assert.Equal(8, p.RichiediStatoSettoriEst().Count);
+
+            DATI_ZONA z2 = new DATI_ZONA { stato = p.EscludiZona(2, true, out errore)[2] };
+            Assert.True(z2.isEsclusa() && !z2.isAperta());
+            centrale.SetStato(Tabella.Zone, 3, 0x7C);
+            var zone = p.RichiediStatoZoneEst();
+            DATI_ZONA z3 = new DATI_ZONA { stato = zone[3] }, z5 = new DATI_ZONA { stato = zone[5] };
+            Assert.True(z3.isTamper() && z3.isRadioBB() && z3.isRadioAM() && z3.isRadioSopp() && z3.isAnomaliaSensore());
+            Assert.False(z3.isAperta() || z3.isEsclusa());
+            Assert.True(z5.isAperta() && !z5.isEsclusa() && !z5.isTamper());
+
+            Assert.True(new DATI_USCITA { stato = p.SetStatoUscite(1, true, out errore)[1] }.isAttiva());
+            Assert.True(new DATI_USCITA { stato = p.SetStatoUscite(1, false, out errore)[1] }.isNonAttiva());
+
+            // panel: mains and siren, relay and GSM fault, fuse 3, 1.2 A, no GSM level, 48 V, 3.00 credit
+            centrale.SetSistema(0, 0, new byte[] { 0x81, 0x09, 0x04, 12, 0xFF, 48, 0x01, 0x2C });
+            var sistema = p.RichiediStatoSistemaEst();
+            DATI_SISTEMA c = new DATI_SISTEMA { stato = sistema[0x0000] }, t = new DATI_SISTEMA { stato = sistema[0x0101] };
+            Assert.True(c.isMancanzaRete() && c.isSirena() && c.isRele() && c.isAnomaliaGsm() && c.isFusubileGuasto3());
+            Assert.False(c.isBatteriaBassa() || c.isFire() || c.isOcTa() || c.isFusubileGuasto1());
+            Assert.Equal(1.2, c.GetAssorbimeto(), 3);
+            Assert.Equal("", c.GetSegnaleGsm());
+            Assert.Equal("48 V", c.GetVoltLineaTel());
+            Assert.Equal(3.0.ToString("0.00", CultureInfo.CurrentCulture), c.GetCredito());
+            // a keypad's record stops at the current drawn
+            Assert.Equal(0.1, t.GetAssorbimeto(), 3);
+            Assert.Equal("", t.GetCredito());
+            Assert.Equal("", t.GetVoltLineaTel());
+        }
+
+        [Fact]
+        public void EventFramesOfOneAndOfThreeRecordsAreReadWhole()
+        {
+            ProtocolloA4 p = Connetti();
+            centrale.AggiungiEvento(new DateTime(2024, 5, 6, 7, 8, 0), CodiceEvento.INSERIMENTO_SETTORE, 2, 0x0102, 4);
+            bool errore;
+
+            ProtocolloA4.EventoMemoria[] uno = p.GetEventiMemoria(1, out errore);
+            Assert.False(errore);
+            ProtocolloA4.EventoMemoria e = Assert.Single(uno);
+            Assert.Equal(new byte[] { 7, 8, 6, 5, 24, 5, 2, 1, 2, 4 }, new[] { e.ora, e.minuti, e.giorno, e.mese, e.anno, e.evCod1, e.evCod2, e.zpu_h, e.zpu_l, e.aux });
+
+            // newest first, three in one frame: this event, the scripted alarm of zone 5 (it called
+            // phones 1 and 2), the closing of zone 2
+            ProtocolloA4.EventoMemoria[] tre = p.GetEventiMemoria(3, out errore);
+            Assert.False(errore);
+            Assert.Equal(3, tre.Length);
+            Assert.Equal(CodiceEvento.INSERIMENTO_SETTORE, tre[0].evCod1);
+            Assert.Equal(new object[] { CodiceEvento.APERTURA_ZONA, (byte)4, (byte)0x03 }, new object[] { tre[1].evCod1, tre[1].zpu_l, tre[1].tel[0] });
+            Assert.Equal(new object[] { CodiceEvento.CHIUSURA_ZONA, (byte)1, (byte)0 }, new object[] { tre[2].evCod1, tre[2].zpu_l, tre[2].tel[0] });
+        }
+    }
+}
