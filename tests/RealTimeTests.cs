@@ -22,9 +22,11 @@ namespace Program.Tests
         private readonly Centrale centrale = new Centrale(114, 1);
         private readonly TcpServer server;
         private TcpConnection connessione;
+        private readonly System.Collections.Generic.List<string> comandi = new System.Collections.Generic.List<string>();
 
         public RealTimeTests()
         {
+            centrale.Log = s => { lock (comandi) comandi.Add(s.Substring(3, 2)); };
             server = new TcpServer(centrale, 0);
             server.Start();
         }
@@ -53,6 +55,12 @@ namespace Program.Tests
                 Thread.Sleep(20);
             }
             Assert.True(condizione());
+        }
+
+        private string Comandi()
+        {
+            lock (comandi)
+                return String.Join(" ", comandi);
         }
 
         private static void Clic(object o, string gestore)
@@ -91,11 +99,13 @@ namespace Program.Tests
                     Attendi(() => centrale.GetTabella(Tabella.Settori)[1] == StatoBit.SETTORE_ON);
                     Attendi(() => settori[0, 0].Style.BackColor == System.Drawing.Color.Red);
 
-                    // ESCI: logout and BYE, and the panel goes
+                    // ESCI: logout, BYE, and the panel goes
                     Clic(rt, "toolStripStatusLabel2_Click");
                     Assert.True(rt.IsDisposed);
-                    Assert.Equal(-1, centrale.UtenteConnesso);
                     Assert.False(pa4.isConnected());
+                    Attendi(() => Comandi().EndsWith("52 99"));
+                    Assert.StartsWith("61 1F 51 2D", Comandi());
+                    Assert.Contains("45 2D", Comandi());
                 }
             }
             finally
@@ -104,9 +114,18 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>Bit i set when the i-th predicate holds.</summary>
+        private static int Bit(params bool[] b)
+        {
+            int r = 0;
+            for (int i = 0; i < b.Length; i++)
+                r |= b[i] ? 1 << i : 0;
+            return r;
+        }
+
         private static int Modo(DATI_SETTORE s)
         {
-            return (s.isArmedON() ? 1 : 0) | (s.isArmedHO() ? 2 : 0) | (s.isArmedAREA() ? 4 : 0) | (s.isArmedPERI() ? 8 : 0) | (s.isDisarmed() ? 16 : 0);
+            return Bit(s.isArmedON(), s.isArmedHO(), s.isArmedAREA(), s.isArmedPERI(), s.isDisarmed());
         }
 
         [Fact]
@@ -130,24 +149,34 @@ namespace Program.Tests
             Assert.All(p.SetStatoSettore(0, 1, out errore).Values, s => Assert.Equal(2, Modo(new DATI_SETTORE { stato = s })));
             Assert.Equal(8, p.RichiediStatoSettoriEst().Count);
 
-            DATI_ZONA z2 = new DATI_ZONA { stato = p.EscludiZona(2, true, out errore)[2] };
-            Assert.True(z2.isEsclusa() && !z2.isAperta());
-            centrale.SetStato(Tabella.Zone, 3, 0x7C);
+            // zone 2 excluded, zone 5 open (scripted), zones 3 and 4 with complementary bits
+            Assert.Equal(0x02, p.EscludiZona(2, true, out errore)[2]);
+            centrale.SetStato(Tabella.Zone, 3, 0x54);
+            centrale.SetStato(Tabella.Zone, 4, 0x2B);
             var zone = p.RichiediStatoZoneEst();
-            DATI_ZONA z3 = new DATI_ZONA { stato = zone[3] }, z5 = new DATI_ZONA { stato = zone[5] };
-            Assert.True(z3.isTamper() && z3.isRadioBB() && z3.isRadioAM() && z3.isRadioSopp() && z3.isAnomaliaSensore());
-            Assert.False(z3.isAperta() || z3.isEsclusa());
-            Assert.True(z5.isAperta() && !z5.isEsclusa() && !z5.isTamper());
+            Assert.Equal(new byte[] { 0x02, 0x54, 0x2B, 0x01 }, new[] { zone[2], zone[3], zone[4], zone[5] });
+            foreach (byte stato in zone.Values)
+            {
+                DATI_ZONA z = new DATI_ZONA { stato = stato };
+                Assert.Equal(stato, Bit(z.isAperta(), z.isEsclusa(), z.isTamper(), z.isRadioBB(), z.isRadioAM(), z.isRadioSopp(), z.isAnomaliaSensore()));
+            }
 
             Assert.True(new DATI_USCITA { stato = p.SetStatoUscite(1, true, out errore)[1] }.isAttiva());
             Assert.True(new DATI_USCITA { stato = p.SetStatoUscite(1, false, out errore)[1] }.isNonAttiva());
 
-            // panel: mains and siren, relay and GSM fault, fuse 3, 1.2 A, no GSM level, 48 V, 3.00 credit
-            centrale.SetSistema(0, 0, new byte[] { 0x81, 0x09, 0x04, 12, 0xFF, 48, 0x01, 0x2C });
+            // the panel and keypad 1 with complementary flags and fuses; the panel draws 1.2 A,
+            // has no GSM level, 48 V on the line and 3.00 of credit
+            centrale.SetSistema(0, 0, new byte[] { 0xA5, 0x09, 0x2C, 12, 0xFF, 48, 0x01, 0x2C });
+            centrale.SetSistema(1, 1, new byte[] { 0x5A, 0x06, 0xD3, 1 });
             var sistema = p.RichiediStatoSistemaEst();
             DATI_SISTEMA c = new DATI_SISTEMA { stato = sistema[0x0000] }, t = new DATI_SISTEMA { stato = sistema[0x0101] };
-            Assert.True(c.isMancanzaRete() && c.isSirena() && c.isRele() && c.isAnomaliaGsm() && c.isFusubileGuasto3());
-            Assert.False(c.isBatteriaBassa() || c.isFire() || c.isOcTa() || c.isFusubileGuasto1());
+            foreach (DATI_SISTEMA d in new[] { c, t })
+            {
+                Assert.Equal(d.stato.GetByteAt(2), Bit(d.isMancanzaRete(), d.isBatteriaBassa(), d.isBatteriaManc(), d.isTamperSw(), d.isTamperComm(), d.isFire(), d.isInterf(), d.isSirena()));
+                Assert.Equal(d.stato.GetByteAt(3), Bit(d.isRele(), d.isOcTa(), d.isMancanzaLineaTel(), d.isAnomaliaGsm()));
+                Assert.Equal(d.stato.GetByteAt(4), Bit(d.isFusubileGuasto1(), d.isFusubileGuasto2(), d.isFusubileGuasto3(), d.isFusubileGuasto4(),
+                    d.isFusubileGuasto5(), d.isFusubileGuasto6(), d.isFusubileGuasto7(), d.isFusubileGuasto8()));
+            }
             Assert.Equal(1.2, c.GetAssorbimeto(), 3);
             Assert.Equal("", c.GetSegnaleGsm());
             Assert.Equal("48 V", c.GetVoltLineaTel());
