@@ -46,11 +46,35 @@ namespace Program.Tests
             return p;
         }
 
-        private static void Attendi(Func<bool> condizione)
+        /// <summary>
+        /// Keeps what the panel's worker posts to the UI thread for Attendi to run on this thread
+        /// (Mono's WinForms context posts through a control of the thread that first made one).
+        /// </summary>
+        private sealed class CodaUI : SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> coda = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object stato)
+            {
+                coda.Enqueue(() => d(stato));
+            }
+
+            public void Esegui()
+            {
+                Action a;
+                while (coda.TryDequeue(out a))
+                    a();
+            }
+        }
+
+        private readonly CodaUI ui = new CodaUI();
+
+        private void Attendi(Func<bool> condizione)
         {
             DateTime fine = DateTime.Now.AddSeconds(15);
             while (!condizione() && DateTime.Now < fine)
             {
+                ui.Esegui();
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
@@ -74,7 +98,8 @@ namespace Program.Tests
         {
             Libreria.Parametri(1, 114);
             SynchronizationContext prima = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SynchronizationContext.SetSynchronizationContext(ui);
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
                 Xtream6EEprom ee = new Xtream6EEprom();
@@ -89,6 +114,7 @@ namespace Program.Tests
                         Xtream6PanelTests.Campo<Button>(f, "btnOk").PerformClick();
                     }))
                         rt = new ctrlRealTime(ee, pa4, af);
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
                     af.ShowPanel(rt, true);
                     DataGridView settori = Xtream6PanelTests.Campo<DataGridView>(rt, "dgSettori");
                     Attendi(() => settori.Rows.Count > 0);
@@ -110,6 +136,7 @@ namespace Program.Tests
             }
             finally
             {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 SynchronizationContext.SetSynchronizationContext(prima);
             }
         }

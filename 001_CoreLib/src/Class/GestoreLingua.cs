@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using QSoft.QDB3;
 using QSoft;
+using System.Runtime.CompilerServices;
 
 
 namespace CoreLib.Class
@@ -58,6 +59,8 @@ namespace CoreLib.Class
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
+        // also called from worker threads (ctrlRealTime's status texts)
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public string GetStaticTranslation(string str)
         {
             //chiave univoca= hash stringa
