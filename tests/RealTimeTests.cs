@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CoreLib.Connections;
@@ -22,7 +25,7 @@ namespace Program.Tests
         private readonly Centrale centrale = new Centrale(114, 1);
         private readonly TcpServer server;
         private TcpConnection connessione;
-        private readonly System.Collections.Generic.List<string> comandi = new System.Collections.Generic.List<string>();
+        private readonly List<string> comandi = new List<string>();
 
         public RealTimeTests()
         {
@@ -52,7 +55,7 @@ namespace Program.Tests
         /// </summary>
         private sealed class CodaUI : SynchronizationContext
         {
-            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> coda = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            private readonly ConcurrentQueue<Action> coda = new ConcurrentQueue<Action>();
 
             public override void Post(SendOrPostCallback d, object stato)
             {
@@ -89,7 +92,7 @@ namespace Program.Tests
 
         private static void Clic(object o, string gestore)
         {
-            o.GetType().GetMethod(gestore, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            o.GetType().GetMethod(gestore, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(o, new object[] { null, EventArgs.Empty });
         }
 
@@ -173,8 +176,9 @@ namespace Program.Tests
                 Assert.Equal(m < 4 ? 1 << m : 16, Modo(new DATI_SETTORE { stato = p.SetStatoSettore(1, m, out errore)[1] }));
                 Assert.False(errore);
             }
-            Assert.All(p.SetStatoSettore(0, 1, out errore).Values, s => Assert.Equal(2, Modo(new DATI_SETTORE { stato = s })));
-            Assert.Equal(8, p.RichiediStatoSettoriEst().Count);
+            Dictionary<short, byte> tutti = p.SetStatoSettore(0, 1, out errore);
+            Assert.Equal(8, tutti.Count);
+            Assert.All(tutti.Values, s => Assert.Equal(2, Modo(new DATI_SETTORE { stato = s })));
 
             // zone 2 excluded, zone 5 open (scripted), zones 3 and 4 with complementary bits
             Assert.Equal(0x02, p.EscludiZona(2, true, out errore)[2]);
