@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
@@ -49,28 +48,7 @@ namespace Program.Tests
             return p;
         }
 
-        /// <summary>
-        /// Keeps what the panel's worker posts to the UI thread for Attendi to run on this thread
-        /// (Mono's WinForms context posts through a control of the thread that first made one).
-        /// </summary>
-        private sealed class CodaUI : SynchronizationContext
-        {
-            private readonly ConcurrentQueue<Action> coda = new ConcurrentQueue<Action>();
-
-            public override void Post(SendOrPostCallback d, object stato)
-            {
-                coda.Enqueue(() => d(stato));
-            }
-
-            public void Esegui()
-            {
-                Action a;
-                while (coda.TryDequeue(out a))
-                    a();
-            }
-        }
-
-        private readonly CodaUI ui = new CodaUI();
+        private CodaUI ui;
 
         private void Attendi(Func<bool> condizione)
         {
@@ -100,10 +78,8 @@ namespace Program.Tests
         public void ThePanelLogsInArmsASectorAndLogsOutOnExit()
         {
             Libreria.Parametri(1, 114);
-            SynchronizationContext prima = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(ui);
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            try
+            // the panel's worker posts to the UI thread: here, to this one
+            using (ui = new CodaUI())
             {
                 Xtream6EEprom ee = new Xtream6EEprom();
                 using (ActiveForm af = new ActiveForm(ee))
@@ -117,7 +93,6 @@ namespace Program.Tests
                         Xtream6PanelTests.Campo<Button>(f, "btnOk").PerformClick();
                     }))
                         rt = new ctrlRealTime(ee, pa4, af);
-                    WindowsFormsSynchronizationContext.AutoInstall = true;
                     af.ShowPanel(rt, true);
                     DataGridView settori = Xtream6PanelTests.Campo<DataGridView>(rt, "dgSettori");
                     Attendi(() => settori.Rows.Count > 0);
@@ -136,11 +111,6 @@ namespace Program.Tests
                     Assert.StartsWith("61 1F 51 2D", Comandi());
                     Assert.Contains("45 2D", Comandi());
                 }
-            }
-            finally
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = true;
-                SynchronizationContext.SetSynchronizationContext(prima);
             }
         }
 

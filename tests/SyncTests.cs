@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
@@ -243,31 +242,11 @@ namespace Program.Tests
             }
         }
 
-        /// <summary>The program's UI thread for the import's worker: what it posts runs in order on the test's thread.</summary>
-        private class CodaUi : SynchronizationContext
-        {
-            private readonly ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>> coda = new ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                coda.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
-            }
-
-            public void Esegui()
-            {
-                KeyValuePair<SendOrPostCallback, object> p;
-                while (coda.TryDequeue(out p))
-                    p.Key(p.Value);
-            }
-        }
-
         /// <summary>What the restarted program does first: the import of Sync\IN (IMPORT_DATA).</summary>
         private void Importa()
         {
-            SynchronizationContext prima = SynchronizationContext.Current;
-            CodaUi ui = new CodaUi();
-            SynchronizationContext.SetSynchronizationContext(ui);
-            try
+            // the import's worker posts to the UI thread: here, to this one, in order
+            using (CodaUI ui = new CodaUI())
             {
                 Messaggi(() =>
                 {
@@ -280,10 +259,6 @@ namespace Program.Tests
                         Thread.Sleep(10);
                     }
                 });
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(prima);
             }
             Assert.Equal(GestioneStato.STATI.READY, FrmMain.gestoreStato.StatoCorrente);
             InRiavvio();
