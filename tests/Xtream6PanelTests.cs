@@ -39,7 +39,7 @@ namespace Program.Tests
         /// Answers in turn the modal dialogs that the code shows while it lives (a human's clicks);
         /// one more than expected is cancelled. Viste names every dialog seen.
         /// </summary>
-        private sealed class Risposte : IDisposable
+        internal sealed class Risposte : IDisposable
         {
             private readonly Queue<Action<Form>> attese;
             private readonly HashSet<Form> fatte = new HashSet<Form>();

@@ -15,9 +15,13 @@ namespace Xtream6.Windows
     public partial class ActiveForm : Form
     {
         private GMap gmap = null;
+        private Timer timerSpot = new Timer { Interval = 1000 };
 
         partial void InitJobButtons()
         {
+            timerSpot.Tick += timerSpot_Tick;
+            timerSpot.Start();
+            Disposed += delegate { timerSpot.Dispose(); };
             btnLeggi.Click += delegate { ApriSincronizzazione(ctrlSyncEEprom.SyncOperations.DOWNLOAD); };
             btnScrivi.Click += delegate { ApriSincronizzazione(ctrlSyncEEprom.SyncOperations.UPLOAD); };
             btnOnline.Click += delegate { ApriSincronizzazione(ctrlSyncEEprom.SyncOperations.ONLINE); };
@@ -59,6 +63,26 @@ namespace Xtream6.Windows
         {
             if (t == ctrlSyncEEprom.TipoEvento.SPOT_READY)
                 BeginInvoke((MethodInvoker)delegate { ShowPanel(new ctrlProgrammaEE(eeprom, pa4), false); });
+        }
+
+        /// <summary>
+        /// In SPOT mode the changes made go to the panel (write, then read back) once the user has
+        /// left the field being typed in; SyncNow disables the panel's pages until the panel has
+        /// confirmed them.
+        /// </summary>
+        private void timerSpot_Tick(object sender, EventArgs e)
+        {
+            ctrlProgrammaEE p = pannello as ctrlProgrammaEE;
+            if (p == null || p.IsDisposed)
+                return;
+            foreach (Control c in p.Controls)
+                if (!c.Enabled)
+                    return;
+            Control attivo = p.ActiveControl;
+            while (attivo is ContainerControl && ((ContainerControl)attivo).ActiveControl != null)
+                attivo = ((ContainerControl)attivo).ActiveControl;
+            if (!(attivo is TextBoxBase))
+                p.SyncNow();
         }
 
         /// <summary>

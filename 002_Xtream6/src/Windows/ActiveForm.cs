@@ -66,6 +66,9 @@ namespace Xtream6.Windows
             if (pannello != null && !pannello.IsDisposed)
                 pannello.Dispose();
             pannello = null;
+            // SPOT mode has ended with its panel
+            Label titolo = Xtream6Class.mainP.LblTitleBar;
+            titolo.Text = titolo.Text.Replace("\n--- SPOT MODE ---", "");
         }
     }
 }

@@ -135,6 +135,8 @@ namespace Xtream6.Windows.Panels
 				// the unit's user data is overwritten.
 				this.chkOverrideUserData.Show();
 			}
+			else if(operation == SyncOperations.DOWNLOAD)
+				this.chkFullDownload.Show();
 			this.timer_conn_event.Start();
 		}
 		
@@ -234,15 +236,15 @@ namespace Xtream6.Windows.Panels
 			
 			int CODE_RES = 		esitoConnessione;
 			
-			bool esitoFinale = CODE_RES == 1;
-			
 			if(pa4.RealTimeOnly)
 			{
 				CODE_RES = -4; //Non è possibile effettuare sincronizzazioni in quanto la connessione è stata stabilita con un link lungo
 			}
 			
+			bool esitoFinale = CODE_RES == 1;
+			
 			// -6 is not a failure at this point; the user is asked further down whether to go on.
-			if(esitoConnessione == -6)
+			if(CODE_RES == -6)
 			{
 				esitoFinale = true;
 			}
@@ -286,8 +288,8 @@ namespace Xtream6.Windows.Panels
 				MessageBox.Show(_TL("ATTENZIONE – Si sta tentando di riprogrammare una centrale con una versione di firmware non aggiornata.\nAlcuni dei parametri impostati potrebbero non avere l’effetto desiderato. Si consiglia di aggiornare la centrale all’ultima versione disponibile."),
 				                _TL("Attenzione"), MessageBoxButtons.OK);
 			}
-			// The full read applies only to DOWNLOAD. It skips the CRC request and the per-segment
-			// comparison.
+			// The full read applies only to DOWNLOAD. It reads every segment, without the
+			// per-segment comparison.
 			if(currentOp == SyncOperations.DOWNLOAD && chkFullDownload.Checked)
 			{
 				DownLoadFullEEprom();
@@ -349,6 +351,10 @@ namespace Xtream6.Windows.Panels
 		
 		void DownLoadFullEEprom()
 		{
+			// The unit's CRC list checks the data read (an empty list fails the check).
+			ReciveStatus rs_crc;
+			new ProtocolloA4.RequestCRCList(pa4, 60000, true, null, null, null).GetSyncResult(out crc_list, out rs_crc);
+			if(crc_list == null) crc_list = new Dictionary<ushort, ushort>();
 			row_read_bchunk = AddRowToDataGrid(_TL("Lettura EEProm centrale [tutti i segmenti]"));
 			
 			reciveE = new CoreLib.Connections.ProtocolloA4.ReciveEEprom(	pa4, 
