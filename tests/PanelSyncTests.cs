@@ -208,8 +208,8 @@ namespace Program.Tests
                 Campo<Button>(f, "btnOk").PerformClick();
             };
             string messaggio = null;
-            using (ActiveForm af = new ActiveForm(ee))
             using (Risposte r = new Risposte(tcp, Messaggio(m => messaggio = m)))
+            using (ActiveForm af = new ActiveForm(ee))
             {
                 af.Show();
                 Campo<Button>(af, "btnOnline").PerformClick();

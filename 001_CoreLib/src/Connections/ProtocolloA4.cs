@@ -2117,7 +2117,7 @@ namespace CoreLib.Connections
             {
                 pa4.connection.ReciveTimeout = timeout;
                 result = new Dictionary<int, byte[]>();
-                int byte_letti = 0, perc_inviata = -1;
+                int byte_letti = 0;
                 PacchettoA4 ask_pack = PacchettoA4.ReqALL(pa4.a4_Dest);
                 SendStatus sendInfo = pa4.InviaPacchetto(ask_pack, timeout);
                 if (sendInfo != SendStatus.OK)
@@ -2160,9 +2160,7 @@ namespace CoreLib.Connections
                                 int perc = pa4.LunghezzaEEprom > 0 ? (int)((long)byte_letti * 100 / pa4.LunghezzaEEprom) : 0;
                                 if (perc >= 100)
                                     perc = 99;
-                                // the stream comes at the link's speed: one report a step
-                                if (perc != perc_inviata)
-                                    bw.ReportProgress(perc_inviata = perc);
+                                bw.ReportProgress(perc);
                             }
                         }
                     }

@@ -860,7 +860,6 @@ namespace Xtream6.Windows.Panels
 					
 					dgSync[dgv_avanzamento.Index, numero_riga_dg].Value = perc;
 					dgSync.Refresh();
-					Application.DoEvents();
 				}
 				}catch{}
 			}
