@@ -102,6 +102,11 @@ namespace Program.Tests
             host.Controls.Add(sync);
             host.Show();
             opzioni(sync);
+            return Start(sync, risposte);
+        }
+
+        private static List<string> Start(ctrlSyncEEprom sync, params Action<Form>[] risposte)
+        {
             Button start = Campo<Button>(sync, "btnSync");
             using (Risposte r = new Risposte(risposte))
             {
@@ -189,6 +194,12 @@ namespace Program.Tests
             Assert.Empty(eventi);
             Assert.Empty(Salvate());
             Assert.Equal(prima, ee.ToByteArray());
+
+            // Start again on the same link, the panel set right
+            centrale.CodiceCliente = CLIENTE;
+            centrale.SoloTempoReale = false;
+            Assert.Empty(Start((ctrlSyncEEprom)host.Controls[0]));
+            Assert.Equal(ctrlSyncEEprom.TipoEvento.SYNC_DOWN_OK, Assert.Single(eventi));
         }
 
         [Theory]

@@ -173,7 +173,7 @@ namespace CoreLib.Connections
 		/// <summary>Timeout recive
 		/// </summary>
 		public override int ReciveTimeout{
-			set{reciveTimeout = value; if(tcp!=null) tcp.ReceiveTimeout = value;}
+			set{reciveTimeout = value; if(tcp!=null && tcp.Connected) tcp.ReceiveTimeout = value;}
 			get{return reciveTimeout;}
 		}
 		
@@ -181,7 +181,7 @@ namespace CoreLib.Connections
 		/// <summary>Timeout send
 		/// </summary>
 		public override int SendTimeout{
-			set{sendTimeout = value; if(tcp!=null) tcp.SendTimeout = value;}
+			set{sendTimeout = value; if(tcp!=null && tcp.Connected) tcp.SendTimeout = value;}
 			get{return sendTimeout;}
 		}
 		

@@ -1117,11 +1117,11 @@ namespace CoreLib.Connections
 
             private void _StabilisciConnessione_Async(object sender, DoWorkEventArgs e)
             {
-                pa4.connection.ReciveTimeout = timeout;
                 Console.WriteLine(@"Richiamo funzione pa4.StabilisciConnessione");
                 int state;
                 try
                 {
+                    pa4.connection.ReciveTimeout = timeout;
                     state = pa4.StabilisciConnessione(codCentrale, tipoCentrale, versioneEE, codiceAccesso, codiceProg);
                 }
                 catch (Exception ex)
