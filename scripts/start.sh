@@ -47,6 +47,12 @@ MONO_IOMAP=all mono "$PANEL" --port 10001 --cliente "${PANEL_CLIENTE:-0}" --imag
 PANEL_PID=$!
 trap 'kill $PANEL_PID 2>/dev/null; [ -n "$MARIADB_PID" ] && kill $MARIADB_PID 2>/dev/null; wait 2>/dev/null' EXIT
 
+# ctrlFonie's "Registra Fonia" starts the Sound Recorder of the system folder, which under Mono is the
+# root (\SoundRecorder.exe): where the machine has none, the stand-in over sox goes there.
+REC="$REPO/stubs/SoundRecorder/bin/Debug/net48/SoundRecorder.exe"
+[ -f "$REC" ] || dotnet build "$REPO/stubs/SoundRecorder/SoundRecorder.csproj"
+[ -e /sndrec32.exe ] || cp -f "$REC" /SoundRecorder.exe 2>/dev/null || true
+
 if [ -n "$DISPLAY" ]; then
     "$0" --run
 else

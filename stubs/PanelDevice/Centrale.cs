@@ -454,7 +454,7 @@ namespace PanelDevice
                         r.Add(PacchettoA4.ACK(dst));
                         break;
                     case 0x72:
-                        if (foniaInArrivo == null || foniaInArrivo.Count + d.Length > 255 * 1024)
+                        if (foniaInArrivo == null || foniaInArrivo.Count + d.Length > 254 * 1024)
                             return Rifiuta(r, dst, cmd);
                         foniaInArrivo.AddRange(d);
                         r.Add(PacchettoA4.ACK(dst));
@@ -773,7 +773,10 @@ namespace PanelDevice
                     int p = d.Length >= 3 ? (d[1] << 8) | d[2] : -1;
                     ok = pagina != null && p >= 0 && (p + 1) * DIMENSIONE_PAGINA <= flashFonie.Length;
                     if (ok)
+                    {
                         Array.Copy(pagina, 0, flashFonie, p * DIMENSIONE_PAGINA, DIMENSIONE_PAGINA);
+                        LogPagina("fonie pagina " + p);
+                    }
                     pagina = null;
                     break;
                 case 0x11:
@@ -817,7 +820,11 @@ namespace PanelDevice
                     // [type + carry][page]: the carry is the high byte of the page number
                     ok = tipoPeriferica >= 0 && pagina != null && d.Length >= 3;
                     if (ok)
-                        paginePeriferiche[tipoPeriferica][(((d[1] - tipoPeriferica) & 0xFF) << 8) | d[2]] = pagina;
+                    {
+                        int n = (((d[1] - tipoPeriferica) & 0xFF) << 8) | d[2];
+                        paginePeriferiche[tipoPeriferica][n] = pagina;
+                        LogPagina("periferica " + tipoPeriferica + " pagina " + n);
+                    }
                     pagina = null;
                     break;
                 default:
@@ -825,6 +832,13 @@ namespace PanelDevice
                     break;
             }
             r.Add(ok ? PacchettoA4.ACK(dst) : PacchettoA4.NACK(dst));
+        }
+
+        /// <summary>A committed page in the log, in hex, to compare with what was sent.</summary>
+        private void LogPagina(string nome)
+        {
+            if (Log != null)
+                Log("   " + nome + ": " + BitConverter.ToString(pagina).Replace("-", ""));
         }
 
         private int PrimoLibero()

@@ -454,7 +454,7 @@ namespace Xtream6.Windows
                 FrmChooseConnection frmChoose = new FrmChooseConnection(Xtream6Class.mainP);
 
                 Xtream6Class.mainP.GestoreSkin.ApplyToForm(frmChoose);
-                frmChoose.ShowDialog();
+                MostraDialogo(delegate { frmChoose.ShowDialog(); });
 
                 if (frmChoose.premuto_ok)
                 {
@@ -500,16 +500,16 @@ namespace Xtream6.Windows
                     canClose = true;
 
                     if (ritProgr)
-                        MessageBox.Show(_TL("Programmazione avvenuta con successo"), _TL("Programmazione periferiche"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MostraDialogo(delegate { MessageBox.Show(_TL("Programmazione avvenuta con successo"), _TL("Programmazione periferiche"), MessageBoxButtons.OK, MessageBoxIcon.Information); });
                     else
-                        MessageBox.Show(_TL("Si sono verificati errori durante la programmazione"), _TL("Programmazione periferiche"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MostraDialogo(delegate { MessageBox.Show(_TL("Si sono verificati errori durante la programmazione"), _TL("Programmazione periferiche"), MessageBoxButtons.OK, MessageBoxIcon.Stop); });
                 }
             }
             catch (Exception ex)
             {
                 // Errors are handled here, so RunWorkerCompleted never gets e.Error from this
                 // code.
-                MessageBox.Show(_TL("Errore programmazione periferiche:") + " " + ex.Message, _TL("Attenzione"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MostraDialogo(delegate { MessageBox.Show(_TL("Errore programmazione periferiche:") + " " + ex.Message, _TL("Attenzione"), MessageBoxButtons.OK, MessageBoxIcon.Hand); });
                 canClose = true;
             }
 
@@ -552,7 +552,7 @@ namespace Xtream6.Windows
             if (pa4.GetConnection() is ModemConnection)
             {
                 FormWaitConnect fwc = new FormWaitConnect(Xtream6Class.mainP, (ModemConnection)pa4.GetConnection());
-                fwc.ShowDialog();
+                MostraDialogo(delegate { fwc.ShowDialog(); });
 
                 if (!fwc.operazione_ok)
                     return -1;
@@ -581,10 +581,21 @@ namespace Xtream6.Windows
                 // open.
                 Disconnetti(pa4);
 
-                MessageBox.Show(_TL("Impossibile stabilire una connessione con la centrale.") + errMsg, _TL("Attenzione"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MostraDialogo(delegate { MessageBox.Show(_TL("Impossibile stabilire una connessione con la centrale.") + errMsg, _TL("Attenzione"), MessageBoxButtons.OK, MessageBoxIcon.Hand); });
             }
 
             return ret;
+        }
+
+        /// <summary>
+        /// The workers' dialogs wait for the user: they run on the UI thread, which owns this window.
+        /// </summary>
+        private void MostraDialogo(MethodInvoker dialogo)
+        {
+            if (InvokeRequired)
+                Invoke(dialogo);
+            else
+                dialogo();
         }
 
         private void Disconnetti(ProtocolloA4 pa4)
@@ -608,7 +619,7 @@ namespace Xtream6.Windows
                 FrmChooseConnection frmChoose = new FrmChooseConnection(Xtream6Class.mainP);
 
                 Xtream6Class.mainP.GestoreSkin.ApplyToForm(frmChoose);
-                frmChoose.ShowDialog();
+                MostraDialogo(delegate { frmChoose.ShowDialog(); });
 
                 if (frmChoose.premuto_ok)
                 {
@@ -644,14 +655,14 @@ namespace Xtream6.Windows
                     canClose = true;
 
                     if (res)
-                        MessageBox.Show(_TL("Fonie programmate con successo"), _TL("Esito OK"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MostraDialogo(delegate { MessageBox.Show(_TL("Fonie programmate con successo"), _TL("Esito OK"), MessageBoxButtons.OK, MessageBoxIcon.Information); });
                     else
-                        MessageBox.Show(_TL("Si è verificato un errore nella programmazione delle fonie."), _TL("ERRORE"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MostraDialogo(delegate { MessageBox.Show(_TL("Si è verificato un errore nella programmazione delle fonie."), _TL("ERRORE"), MessageBoxButtons.OK, MessageBoxIcon.Stop); });
                 } // if premoto_ok
             }
             catch ( Exception ex )
             {
-                MessageBox.Show(_TL("Errore programmazione periferiche:") + " " + ex.Message, _TL("Attenzione"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MostraDialogo(delegate { MessageBox.Show(_TL("Errore programmazione periferiche:") + " " + ex.Message, _TL("Attenzione"), MessageBoxButtons.OK, MessageBoxIcon.Hand); });
                 canClose = true;
             }
 

@@ -694,7 +694,8 @@ namespace Xtream6.Windows.Panels
             // gf is replaced on every connect, so Disconnetti and the grid actions always refer to
             // the latest connection.
             gf = new ProtocolloA4.GestioneFonie(pa4);
-            EffettuaConnessione(pa4);
+            if (EffettuaConnessione(pa4) != 1)
+                return;
 
             AddFoniaParam ap = new AddFoniaParam();
             ap.gf = gf;
@@ -880,7 +881,8 @@ namespace Xtream6.Windows.Panels
                 return;
 
             gf = new ProtocolloA4.GestioneFonie(pa4);
-            EffettuaConnessione(pa4);
+            if (EffettuaConnessione(pa4) != 1)
+                return;
             
             byte myProg;
             byte[] my_intestazione;
@@ -1028,6 +1030,9 @@ namespace Xtream6.Windows.Panels
             }
 
             dgGest.Rows.Clear();
+            // Mono keeps the grid's new row through Clear and raises no RowsAdded for it.
+            if (dgGest.Rows[dgGest.NewRowIndex].Tag == null)
+                dgGest_RowsAdded(dgGest, new DataGridViewRowsAddedEventArgs(dgGest.NewRowIndex, 1));
 
             for (int i = 0; i < intestazione.Length; i++)
             {
@@ -1068,7 +1073,8 @@ namespace Xtream6.Windows.Panels
 
 
             gf = new ProtocolloA4.GestioneFonie(pa4);
-            EffettuaConnessione(pa4);
+            if (EffettuaConnessione(pa4) != 1)
+                return;
             
             AddFoniaParam ap = new AddFoniaParam();
             ap.gf = gf;
