@@ -30,16 +30,17 @@ namespace Program.Tests
             }
         }
 
-        private static T Campo<T>(object o, string nome)
+        internal static T Campo<T>(object o, string nome)
         {
             return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
         /// <summary>
         /// Answers in turn the modal dialogs that the code shows while it lives (a human's clicks);
-        /// one more than expected is cancelled. Viste names every dialog seen.
+        /// one more than expected is cancelled. Viste names every dialog seen. A dialog shown again
+        /// (a file dialog keeps its window) is answered again.
         /// </summary>
-        private sealed class Risposte : IDisposable
+        internal sealed class Risposte : IDisposable
         {
             private readonly Queue<Action<Form>> attese;
             private readonly HashSet<Form> fatte = new HashSet<Form>();
@@ -51,6 +52,7 @@ namespace Program.Tests
                 attese = new Queue<Action<Form>>(risposte);
                 timer.Tick += delegate
                 {
+                    fatte.RemoveWhere(f => !f.Visible);
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                         if (f.Modal && f.Visible && fatte.Add(f))
                         {
@@ -71,7 +73,7 @@ namespace Program.Tests
             }
         }
 
-        private static Action<Form> Bottone(DialogResult r)
+        internal static Action<Form> Bottone(DialogResult r)
         {
             return f => f.DialogResult = r;
         }
