@@ -65,6 +65,12 @@ trap 'kill $PANEL_PID $XWEB_PID $FTP_PID $MARIADB_PID 2>/dev/null; wait 2>/dev/n
 # The printer (CUPS with the cups-pdf printer "PDF", the default destination) for the print job.
 "$REPO/scripts/printer.sh" || echo "start.sh: no printer (CUPS, cups-pdf)" >&2
 
+# ctrlFonie's "Registra Fonia" starts the Sound Recorder of the system folder, which under Mono is the
+# root (\SoundRecorder.exe): where the machine has none, the stand-in over sox goes there.
+REC="$REPO/stubs/SoundRecorder/bin/Debug/net48/SoundRecorder.exe"
+[ -f "$REC" ] || dotnet build "$REPO/stubs/SoundRecorder/SoundRecorder.csproj"
+[ -e /sndrec32.exe ] || cp -f "$REC" /SoundRecorder.exe 2>/dev/null || true
+
 if [ -n "$DISPLAY" ]; then
     "$0" --run
 else

@@ -37,7 +37,8 @@ namespace Program.Tests
 
         /// <summary>
         /// Answers in turn the modal dialogs that the code shows while it lives (a human's clicks);
-        /// one more than expected is cancelled. Viste names every dialog seen.
+        /// one more than expected is cancelled. Viste names every dialog seen. A dialog shown again
+        /// (a file dialog keeps its window) is answered again.
         /// </summary>
         internal sealed class Risposte : IDisposable
         {
@@ -51,6 +52,7 @@ namespace Program.Tests
                 attese = new Queue<Action<Form>>(risposte);
                 timer.Tick += delegate
                 {
+                    fatte.RemoveWhere(f => !f.Visible);
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                         if (f.Modal && f.Visible && fatte.Add(f))
                         {
