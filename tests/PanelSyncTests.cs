@@ -29,7 +29,6 @@ namespace Program.Tests
         private readonly TcpServer server;
         private readonly List<string> richieste = new List<string>();
         private readonly List<ctrlSyncEEprom.TipoEvento> eventi = new List<ctrlSyncEEprom.TipoEvento>();
-        private readonly SynchronizationContext contesto = SynchronizationContext.Current;
         private readonly Form host = new Form();
 
         public PanelSyncTests(DbFixture db)
@@ -43,15 +42,25 @@ namespace Program.Tests
             centrale.Log = s => { lock (richieste) richieste.Add(s.Substring(0, 5)); };
             server = new TcpServer(centrale, 0);
             server.Start();
-            // the background workers report to the UI thread, as in the program
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         public void Dispose()
         {
             host.Dispose();
             server.Stop();
-            SynchronizationContext.SetSynchronizationContext(contesto);
+        }
+
+        /// <summary>
+        /// The background workers report to the thread of the test, as to the UI thread in the
+        /// program: Mono's WindowsFormsSynchronizationContext posts to a control of its own, made on
+        /// the first thread that used it, so the control is made here.
+        /// </summary>
+        private static void ContestoUI()
+        {
+            Control c = new Control();
+            c.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, c);
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         private static T Campo<T>(object o, string nome)
@@ -108,6 +117,7 @@ namespace Program.Tests
         private static List<string> Start(ctrlSyncEEprom sync, params Action<Form>[] risposte)
         {
             Button start = Campo<Button>(sync, "btnSync");
+            ContestoUI();
             using (Risposte r = new Risposte(risposte))
             {
                 start.PerformClick();
@@ -219,6 +229,7 @@ namespace Program.Tests
                 Campo<Button>(f, "btnOk").PerformClick();
             };
             string messaggio = null;
+            ContestoUI();
             using (Risposte r = new Risposte(tcp, Messaggio(m => messaggio = m)))
             using (ActiveForm af = new ActiveForm(ee))
             {
