@@ -40,7 +40,12 @@ if ! mariadb-admin --socket="$SOCK" -u root ping >/dev/null 2>&1; then
         sleep 0.5
     done
 fi
-mariadb --socket="$SOCK" -u root -e "CREATE DATABASE IF NOT EXISTS xwin"
+# A new database gets the first run's Sync\IN too (the panel models), as a fresh output folder does.
+if [ -z "$(mariadb --socket="$SOCK" -u root -N -e "SHOW DATABASES LIKE 'xwin'")" ]; then
+    mariadb --socket="$SOCK" -u root -e "CREATE DATABASE xwin"
+    mkdir -p "$OUT/Sync/IN"
+    cp -f "$REPO/003_Xwin/Sync/IN/"* "$OUT/Sync/IN/"
+fi
 
 # The panel stand-in on 127.0.0.1:10001 (FrmChooseConnection's TCP default), its EEPROM kept in
 # .data/panel.bin; PANEL_CLIENTE sets the customer code it answers with (0 = none set).

@@ -38,13 +38,11 @@ namespace Program.Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), "xwin-fonie-" + Guid.NewGuid().ToString("N"));
         private readonly string descrizioni = Path.Combine("Fonie", "Desc_" + CLIENTE.ToString("000000") + ".xml");
 
-        private readonly SynchronizationContext contesto = SynchronizationContext.Current;
+        /// <summary>As on the program's UI thread: the workers' progress and end come back through the message loop.</summary>
+        private readonly ContestoUI contesto = new ContestoUI();
 
         public FonieTests()
         {
-            // As on the program's UI thread: the workers' progress and end come back through the
-            // message loop, not through xunit's threads (busy when other tests run).
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Libreria.Parametri(CLIENTE, 114);
             Directory.CreateDirectory(dir);
             File.Delete(descrizioni);
@@ -55,7 +53,7 @@ namespace Program.Tests
 
         public void Dispose()
         {
-            SynchronizationContext.SetSynchronizationContext(contesto);
+            contesto.Dispose();
             server.Stop();
             Directory.Delete(dir, true);
             File.Delete(descrizioni);

@@ -50,19 +50,6 @@ namespace Program.Tests
             server.Stop();
         }
 
-        /// <summary>
-        /// The background workers report to the thread of the test, as to the UI thread in the
-        /// program: Mono's WindowsFormsSynchronizationContext posts to a control of its own, made on
-        /// the first thread that used it, so the control is made here.
-        /// </summary>
-        private static void ContestoUI()
-        {
-            Control c = new Control();
-            c.CreateControl();
-            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, c);
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        }
-
         private static T Campo<T>(object o, string nome)
         {
             return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -117,7 +104,8 @@ namespace Program.Tests
         private static List<string> Start(ctrlSyncEEprom sync, params Action<Form>[] risposte)
         {
             Button start = Campo<Button>(sync, "btnSync");
-            ContestoUI();
+            // the background workers report to the test's thread, as to the UI thread in the program
+            using (new ContestoUI())
             using (Risposte r = new Risposte(risposte))
             {
                 start.PerformClick();
@@ -229,7 +217,7 @@ namespace Program.Tests
                 Campo<Button>(f, "btnOk").PerformClick();
             };
             string messaggio = null;
-            ContestoUI();
+            using (new ContestoUI())
             using (Risposte r = new Risposte(tcp, Messaggio(m => messaggio = m)))
             using (ActiveForm af = new ActiveForm(ee))
             {

@@ -48,14 +48,11 @@ namespace Program.Tests
             return p;
         }
 
-        private CodaUI ui;
-
         private void Attendi(Func<bool> condizione)
         {
             DateTime fine = DateTime.Now.AddSeconds(15);
             while (!condizione() && DateTime.Now < fine)
             {
-                ui.Esegui();
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
@@ -79,7 +76,7 @@ namespace Program.Tests
         {
             Libreria.Parametri(1, 114);
             // the panel's worker posts to the UI thread: here, to this one
-            using (ui = new CodaUI())
+            using (new ContestoUI())
             {
                 Xtream6EEprom ee = new Xtream6EEprom();
                 using (ActiveForm af = new ActiveForm(ee))

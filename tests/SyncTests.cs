@@ -246,7 +246,7 @@ namespace Program.Tests
         private void Importa()
         {
             // the import's worker posts to the UI thread: here, to this one, in order
-            using (CodaUI ui = new CodaUI())
+            using (new ContestoUI())
             {
                 Messaggi(() =>
                 {
@@ -254,7 +254,6 @@ namespace Program.Tests
                     Stopwatch sw = Stopwatch.StartNew();
                     while (FrmMain.gestoreStato.StatoCorrente != GestioneStato.STATI.READY && sw.Elapsed.TotalSeconds < 60)
                     {
-                        ui.Esegui();
                         Application.DoEvents();
                         Thread.Sleep(10);
                     }

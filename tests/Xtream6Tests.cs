@@ -26,6 +26,7 @@ namespace Program.Tests
         }
     }
 
+    [Collection("db")]
     public class Xtream6EEpromTests
     {
         [Fact]

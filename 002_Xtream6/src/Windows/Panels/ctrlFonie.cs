@@ -1115,6 +1115,7 @@ namespace Xtream6.Windows.Panels
             byte[] data = gestF.LetturaFlashFonie(p.tipoFonia, posizione, lunghezza, this.onProgressDownloadFonia);
 
             p.data = data;        
+            p.esito_ok = data != null;
         } 
         #endregion 
 
