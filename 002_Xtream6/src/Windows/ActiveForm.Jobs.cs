@@ -95,8 +95,13 @@ namespace Xtream6.Windows
                 ShowPanel(new ctrlRealTime(eeprom, pa4, this), true);
         }
 
+        /// <summary>
+        /// The panel shown is closed first, as for every other job: it may hold the only link to the
+        /// panel open (the voice-message archive does).
+        /// </summary>
         private void ApriAggiornamento(FrmAggiornamento.TipoAggiornamento tipo)
         {
+            ClosePanel();
             FrmAggiornamento fa = new FrmAggiornamento(tipo);
             Xtream6Class.mainP.GestoreSkin.ApplyToForm(fa);
             Xtream6Class.mainP.GestoreLingua.TranslateForm(fa);
