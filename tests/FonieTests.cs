@@ -307,13 +307,31 @@ namespace Program.Tests
             byte[] pcm = Casuali(1000, 9);
             string file = Path.Combine(dir, "fonie.pcm");
             File.WriteAllBytes(file, pcm);
-            FrmAggiornamento fa = new FrmAggiornamento(TipoAggiornamento.FoniePrincipali);
-            using (new Risposte(Scegli(file), Connessione, Messaggio()))
+            // From ActiveForm's button while the voice-message archive holds the link (the stand-in
+            // serves one at a time): the update window starts only once that link is closed.
+            ctrlFonie archivio = null;
+            bool collegato = true;
+            Action<Form> aggiorna = f => f.BeginInvoke((MethodInvoker) delegate
             {
-                fa.Show();
-                Campo<Button>(fa, "btnLoadFile").PerformClick();
-                Avvia(fa);
+                collegato = Campo<ProtocolloA4.GestioneFonie>(archivio, "gf").Pa4.isConnected();
+                if (collegato)
+                    f.Close();
+                else
+                {
+                    Campo<Button>(f, "btnLoadFile").PerformClick();
+                    Campo<Button>(f, "btnStart").PerformClick();
+                }
+            });
+            using (new Risposte(Connessione, aggiorna, Scegli(file), Connessione, Messaggio()))
+            using (ActiveForm af = new ActiveForm(new Xtream6EEprom()))
+            {
+                af.Show();
+                Campo<Button>(af, "btnFonie").PerformClick();
+                archivio = (ctrlFonie) Campo<Control>(af, "pannello");
+                Campo<Button>(archivio, "btnGestFonie").PerformClick();
+                Campo<Button>(af, "btnAggFonie").PerformClick();
             }
+            Assert.False(collegato);
             Assert.Equal(new[] { "Fonie programmate con successo" }, messaggi);
             Assert.Equal(0, fuoriDalThreadUI);
             Assert.Equal(Riempi(pcm, 1024, 0xFF), centrale.GetFlashFonie().Take(1024));
