@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Program.Tests
 {
@@ -26,6 +27,21 @@ namespace Program.Tests
             this.controllo = controllo ?? new Control();
             IntPtr creato = this.controllo.Handle;
             SetSynchronizationContext(this);
+        }
+
+        /// <summary>
+        /// Handles this thread's messages (the workers' reports among them) until fatto holds;
+        /// fails when it doesn't within the seconds given.
+        /// </summary>
+        public static void Attendi(Func<bool> fatto, int secondi)
+        {
+            DateTime fine = DateTime.Now.AddSeconds(secondi);
+            while (!fatto() && DateTime.Now < fine)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(fatto());
         }
 
         public override void Post(SendOrPostCallback d, object state)

@@ -173,17 +173,6 @@ namespace Program.Tests
                 .Invoke(g, new object[] { new DataGridViewCellEventArgs(2, riga) });
         }
 
-        private static void Attendi(Func<bool> fatto)
-        {
-            DateTime fine = DateTime.Now.AddSeconds(60);
-            while (!fatto())
-            {
-                Assert.True(DateTime.Now < fine);
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         private static string[] Righe(string file)
         {
             DataSet ds = new DataSet();
@@ -298,7 +287,7 @@ namespace Program.Tests
         private static void Avvia(FrmAggiornamento fa)
         {
             Campo<Button>(fa, "btnStart").PerformClick();
-            Attendi(() => fa.IsDisposed);
+            ContestoUI.Attendi(() => fa.IsDisposed, 60);
         }
 
         [Fact]

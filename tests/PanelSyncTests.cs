@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,7 +12,7 @@ using Xtream6.EEprom;
 using Xtream6.Windows;
 using Xtream6.Windows.Panels;
 using Xunit;
-using Risposte = Program.Tests.Xtream6PanelTests.Risposte;
+using static Program.Tests.Xtream6PanelTests;
 
 namespace Program.Tests
 {
@@ -48,21 +47,6 @@ namespace Program.Tests
         {
             host.Dispose();
             server.Stop();
-        }
-
-        private static T Campo<T>(object o, string nome)
-        {
-            return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static void Attendi(Func<bool> fatto)
-        {
-            for (int i = 0; i < 3000 && !fatto(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(fatto());
         }
 
         private int Richieste(string cmd)
@@ -109,7 +93,7 @@ namespace Program.Tests
             using (Risposte r = new Risposte(risposte))
             {
                 start.PerformClick();
-                Attendi(() => start.Enabled);
+                ContestoUI.Attendi(() => start.Enabled, 30);
                 return r.Viste;
             }
         }
@@ -224,7 +208,7 @@ namespace Program.Tests
                 af.Show();
                 Campo<Button>(af, "btnOnline").PerformClick();
                 Campo<Button>(Campo<Control>(af, "pannello"), "btnSync").PerformClick();
-                Attendi(() => Campo<Control>(af, "pannello") is ctrlProgrammaEE);
+                ContestoUI.Attendi(() => Campo<Control>(af, "pannello") is ctrlProgrammaEE, 30);
                 ctrlProgrammaEE p = (ctrlProgrammaEE)Campo<Control>(af, "pannello");
                 Assert.Equal("Garage", CoreLib.EEProm.BITMAP8.GetAsciiString(ee.stringhe_person.zona[0]).Trim());
                 Assert.EndsWith("--- SPOT MODE ---", Xtream6Class.mainP.LblTitleBar.Text);
@@ -235,7 +219,7 @@ namespace Program.Tests
                 int scritture = Richieste("08"), letture = Richieste("38");
                 Campo<CheckBox>(p, "chkZoneTest").Checked = true;
                 // SyncNow disables the pages until the panel has confirmed the change
-                Attendi(() => Richieste("38") > letture && pagine.Enabled);
+                ContestoUI.Attendi(() => Richieste("38") > letture && pagine.Enabled, 30);
                 Assert.Equal(0x02, centrale.GetEEprom()[ee.dati_zona[2].attributi_hw.Address]);
                 Assert.Equal(scritture + 1, Richieste("08"));
 

@@ -48,17 +48,6 @@ namespace Program.Tests
             return p;
         }
 
-        private void Attendi(Func<bool> condizione)
-        {
-            DateTime fine = DateTime.Now.AddSeconds(15);
-            while (!condizione() && DateTime.Now < fine)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condizione());
-        }
-
         private string Comandi()
         {
             lock (comandi)
@@ -92,19 +81,19 @@ namespace Program.Tests
                         rt = new ctrlRealTime(ee, pa4, af);
                     af.ShowPanel(rt, true);
                     DataGridView settori = Xtream6PanelTests.Campo<DataGridView>(rt, "dgSettori");
-                    Attendi(() => settori.Rows.Count > 0);
+                    ContestoUI.Attendi(() => settori.Rows.Count > 0, 15);
                     Assert.Equal(0, centrale.UtenteConnesso);
 
                     // INSERIMENTO ON on the first cell: sector 1
                     Clic(rt, "impostaONToolStripMenuItem_Click");
-                    Attendi(() => centrale.GetTabella(Tabella.Settori)[1] == StatoBit.SETTORE_ON);
-                    Attendi(() => settori[0, 0].Style.BackColor == System.Drawing.Color.Red);
+                    ContestoUI.Attendi(() => centrale.GetTabella(Tabella.Settori)[1] == StatoBit.SETTORE_ON, 15);
+                    ContestoUI.Attendi(() => settori[0, 0].Style.BackColor == System.Drawing.Color.Red, 15);
 
                     // ESCI: logout, BYE, and the panel goes
                     Clic(rt, "toolStripStatusLabel2_Click");
                     Assert.True(rt.IsDisposed);
                     Assert.False(pa4.isConnected());
-                    Attendi(() => Comandi().EndsWith("52 99"));
+                    ContestoUI.Attendi(() => Comandi().EndsWith("52 99"), 15);
                     Assert.StartsWith("61 1F 51 2D", Comandi());
                     Assert.Contains("45 2D", Comandi());
                 }
