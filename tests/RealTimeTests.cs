@@ -60,8 +60,19 @@ namespace Program.Tests
                 .Invoke(o, new object[] { null, EventArgs.Empty });
         }
 
-        [Fact]
-        public void ThePanelLogsInArmsASectorAndLogsOutOnExit()
+        private static Action<Form> Utente(string codice)
+        {
+            return f =>
+            {
+                ((FrmLoginRealTime)f).txtUser.Text = codice;
+                Xtream6PanelTests.Campo<Button>(f, "btnOk").PerformClick();
+            };
+        }
+
+        [Theory]
+        [InlineData("123456")]
+        [InlineData("999999")]  // refused, then the right code through "Cambia info LOGIN"
+        public void ThePanelLogsInArmsASectorAndLogsOutOnExit(string primo)
         {
             Libreria.Parametri(1, 114);
             // the panel's worker posts to the UI thread: here, to this one
@@ -73,13 +84,15 @@ namespace Program.Tests
                     af.Show();
                     ProtocolloA4 pa4 = new ProtocolloA4(new TcpConnection("127.0.0.1", server.Porta, 2000, 2000));
                     ctrlRealTime rt;
-                    using (new Xtream6PanelTests.Risposte(f =>
-                    {
-                        ((FrmLoginRealTime)f).txtUser.Text = "123456";
-                        Xtream6PanelTests.Campo<Button>(f, "btnOk").PerformClick();
-                    }))
+                    using (new Xtream6PanelTests.Risposte(Utente(primo)))
                         rt = new ctrlRealTime(ee, pa4, af);
+                    // the refusal reaches the worker's loop before the panel has its window
+                    ToolStripStatusLabel stato = Xtream6PanelTests.Campo<ToolStripStatusLabel>(rt, "toolStripStatusLabel");
+                    ContestoUI.Attendi(() => primo == "123456" || stato.ForeColor == System.Drawing.Color.Red, 15);
                     af.ShowPanel(rt, true);
+                    if (primo != "123456")
+                        using (new Xtream6PanelTests.Risposte(Utente("123456")))
+                            Clic(rt, "toolStripStatusLabel1_Click");
                     DataGridView settori = Xtream6PanelTests.Campo<DataGridView>(rt, "dgSettori");
                     ContestoUI.Attendi(() => settori.Rows.Count > 0, 15);
                     Assert.Equal(0, centrale.UtenteConnesso);
@@ -94,7 +107,7 @@ namespace Program.Tests
                     Assert.True(rt.IsDisposed);
                     Assert.False(pa4.isConnected());
                     ContestoUI.Attendi(() => Comandi().EndsWith("52 99"), 15);
-                    Assert.StartsWith("61 1F 51 2D", Comandi());
+                    Assert.StartsWith(primo == "123456" ? "61 1F 51 2D" : "61 1F 51 51 2D", Comandi());
                     Assert.Contains("45 2D", Comandi());
                 }
             }

@@ -325,14 +325,16 @@ namespace Xtream6.Windows.Panels
                     }
                     else
                     {
-                        // Without a valid login the grids are emptied on every pass, on the UI thread.
-                        BeginInvoke((MethodInvoker)delegate
-                        {
-                            dgSettori.Rows.Clear();
-                            dgSys.Rows.Clear();
-                            dgZone.Rows.Clear();
-                            dgUscite.Rows.Clear();
-                        });
+                        // Without a valid login the grids are emptied on every pass, on the UI thread
+                        // once the panel has its window (before, they are still empty).
+                        if (IsHandleCreated)
+                            BeginInvoke((MethodInvoker)delegate
+                            {
+                                dgSettori.Rows.Clear();
+                                dgSys.Rows.Clear();
+                                dgZone.Rows.Clear();
+                                dgUscite.Rows.Clear();
+                            });
                     }
                     // The queue is checked under its lock, but the command runs outside it, so the
                     // UI can keep adding operations meanwhile.
