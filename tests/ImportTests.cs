@@ -203,6 +203,24 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AFileThatCantBeLoadedIsLoggedAndTheOthersLoad()
+        {
+            Scrivi("fornitori.txt", "riga di una tabella senza definizione");
+            Scrivi("clienti.txt", Cliente(1, "Rossi", "Milano", 114, 256));
+            Scrivi("errata.sql", "UPDAT clienti SET Nome='Errato'");
+            Scrivi("giusta.sql", "UPDATE clienti SET Citta='Pavia'");
+            Importa(true);
+
+            DataRow r = Leggi("select * from clienti").Rows[0];
+            Assert.Equal("Rossi", r["Nome"]);
+            Assert.Equal("Pavia", r["Citta"]);
+            Assert.Empty(Directory.GetFiles(Path.Combine("Sync", "IN")));
+            string log = File.ReadAllText(Path.Combine("Log", "Xwin.log"));
+            Assert.Contains("[DELETE FROM fornitori]", log);
+            Assert.Contains("[UPDAT clienti", log);
+        }
+
+        [Fact]
         public void ALineShorterThanItsDefinitionLeavesOutTheColumnsPastItsEnd()
         {
             Scrivi("clienti.txt", Cliente(1, "Rossi", "Milano", 114, 256));

@@ -176,6 +176,30 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AZoneWordFromTheShippedListIsSavedAndAMessageCodeSetsItsNinthBit()
+        {
+            Libreria.Parametri(1, 114).GestoreLingua.language_id = "it";
+            Xtream6EEprom ee = new Xtream6EEprom();
+            using (Form host = new Form())
+            {
+                ctrlProgrammaEE p = Pannello(host, ee, "tabPageTelefonico");
+                Assert.Contains(Campo<ListView>(p, "lstTelParole").Items.Cast<ListViewItem>(), i => i.Text == "CUCINA");
+                ListBox zone = Campo<ListBox>(p, "lstTelZone");
+                ComboBox parola1 = Campo<ComboBox>(p, "cmbTelParola1"), parola2 = Campo<ComboBox>(p, "cmbTelParola2");
+                zone.SelectedIndex = 2;
+                parola1.SelectedItem = parola1.Items.Cast<CoreLib.Class.Utils.CmbItem>().First(i => i.valore == "CUCINA");
+                parola2.SelectedItem = parola2.Items.Cast<CoreLib.Class.Utils.CmbItem>().First(i => (int)i.chiave == 376);
+                Assert.Equal(15, Byte(ee, ee.voc_def[2].voc_parole[0]));
+                Assert.Equal(376 - 256, Byte(ee, ee.voc_def[2].voc_parole[1]));
+                Assert.Equal(2, Byte(ee, ee.voc_def[2].voc_parole_aux));
+                zone.SelectedIndex = 0;
+                zone.SelectedIndex = 2;
+                Assert.Equal("CUCINA", parola1.Text);
+                Assert.Equal(376, (int)((CoreLib.Class.Utils.CmbItem)parola2.SelectedItem).chiave);
+            }
+        }
+
+        [Fact]
         public void CopyZoneCopiesZone1OnlyToTheZoneChecked()
         {
             Libreria.Parametri(1, 114);

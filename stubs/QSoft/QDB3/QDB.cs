@@ -146,10 +146,19 @@ namespace QSoft.QDB3
             return ExecuteQuery(sql, null);
         }
 
+        /// <summary>The rows touched; -1 when the statement fails, which goes to the log (Log\Xwin.log).</summary>
         public int ExecuteQuery(string sql, QParam param)
         {
-            using (MySqlCommand cmd = Command(sql, param))
-                return cmd.ExecuteNonQuery();
+            try
+            {
+                using (MySqlCommand cmd = Command(sql, param))
+                    return cmd.ExecuteNonQuery();
+            }
+            catch (MySqlException ex)
+            {
+                new QLog().WriteLine("QDB: " + ex.Message + " [" + sql + "]");
+                return -1;
+            }
         }
 
         public object ExecuteScalar(string sql, QParam param)
@@ -170,7 +179,8 @@ namespace QSoft.QDB3
             }
             try
             {
-                ExecuteQuery("INSERT INTO " + table + " (" + cols + ") VALUES (" + vals + ")", param);
+                using (MySqlCommand cmd = Command("INSERT INTO " + table + " (" + cols + ") VALUES (" + vals + ")", param))
+                    cmd.ExecuteNonQuery();
                 return true;
             }
             catch (MySqlException ex) when (ex.ErrorCode == MySqlErrorCode.DuplicateKeyEntry)
