@@ -183,6 +183,45 @@ namespace Program.Tests
             }
         }
 
+        /// <summary>Every text the report lays out, in order, separated by '|'.</summary>
+        private static string Testi(QPrint qp)
+        {
+            List<string> testi = new List<string>();
+            foreach (object pagina in Lista(qp, "pagine"))
+                foreach (object tabella in Lista(pagina, "tabelle"))
+                    foreach (object riga in Lista(tabella, "righe"))
+                        foreach (object cella in Lista(riga, "celle"))
+                            foreach (object contenuto in Lista(cella, "contenuti"))
+                                testi.Add((string)contenuto.GetType().GetField("testo").GetValue(contenuto));
+            return string.Join("|", testi);
+        }
+
+        private static System.Collections.IEnumerable Lista(object o, string campo)
+        {
+            return (System.Collections.IEnumerable)o.GetType().GetField(campo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        [Fact]
+        public void TheVoiceWordsOfANamedZoneOfA114ArePrintedFromTheListThePanelPagesRead()
+        {
+            ctrlPrint c = Pannello();
+            Xtream6.Xtream6Class.mainP.GestoreLingua.language_id = "it";
+            Directory.CreateDirectory("Languages");
+            File.Copy(Path.Combine(prima, "Languages", "it.117.wordlist.lng"), Path.Combine("Languages", "it.117.wordlist.lng"));
+            Xtream6EEprom ee = (Xtream6EEprom)c.GetType().GetField("eeprom", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
+            ee.voc_def[1].voc_parole[0].IntValue = 15;
+            ee.voc_def[1].voc_parole[1].IntValue = 376 - 256;
+            ee.voc_def[1].voc_parole_aux.SetAt(1, true);
+            var sezioni = (System.Windows.Forms.CheckedListBox)c.GetType().GetField("chkSezioni", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
+            for (int i = 0; i < sezioni.Items.Count; i++)
+                sezioni.SetItemChecked(i, sezioni.Items[i].ToString() == "Telefonico");
+
+            QPrint qp = new QPrint(false);
+            Chiama(c, "StartPrint", qp);
+            Assert.Contains("|Zona N. 2|Stringa|ZONA 2|", Testi(qp));
+            Assert.Contains("|Fonia 1|CUCINA|Fonia 2|FONIA01|", Testi(qp));
+        }
+
         [Fact]
         public void TiffToPdfGivesOnePagePerSheetTurnedAsTheSheet()
         {

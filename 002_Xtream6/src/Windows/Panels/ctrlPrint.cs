@@ -3305,17 +3305,17 @@ namespace Xtream6.Windows.Panels
 		#region Funzioni di utilità
 
         /// <summary>
-        /// Loads the voice word list for the current language and panel as a map from index to
+        /// Loads the voice word list for the current language as a map from index to
         /// word. A missing file gives an empty dictionary, and a read error gives whatever was read
         /// so far; no exception reaches the caller.
         /// </summary>
         private Dictionary<int, string> LoadWordList()
         {
-            // The path is relative to the working directory: ".\Languages\" + language id + "." +
-            // panel id + ".wordlist.lng".
+            // The path is relative to the working directory: ".\Languages\" + language id +
+            // ".117.wordlist.lng", the list the panel pages choose the words from for every model.
             String fileName = ".\\Languages\\" + 
                 Xtream6Class.mainP.GestoreLingua.language_id +
-                "." + Xtream6Class.IDCentrale +
+                "." + 117 +
                 ".wordlist.lng";
 
             Dictionary<int, string> wordDictionary = new Dictionary<int, string>();
