@@ -56,10 +56,10 @@ namespace Program.Tests
         }
 
         /// <summary>
-        /// The panel as the print button makes it: sections listed, only installation, zones and
-        /// codes checked, on an image with ten named zones and two user codes.
+        /// The panel as the print button makes it: sections listed, only those named checked, on an
+        /// image with ten named zones and two user codes.
         /// </summary>
-        private static ctrlPrint Pannello()
+        private static ctrlPrint Pannello(params string[] stampate)
         {
             Libreria.Parametri(CLIENTE, 114);
             Xtream6EEprom ee = new Xtream6EEprom();
@@ -79,7 +79,7 @@ namespace Program.Tests
             for (int i = 0; i < sezioni.Items.Count; i++)
             {
                 string s = sezioni.Items[i].ToString();
-                sezioni.SetItemChecked(i, s == "Installazione" || s == "Zone" || s == "Codici");
+                sezioni.SetItemChecked(i, stampate.Contains(s));
             }
             return c;
         }
@@ -150,7 +150,7 @@ namespace Program.Tests
         [Fact]
         public void RowsThatDoNotFitGoOnTheNextPageNumberedInItsFooter()
         {
-            ctrlPrint c = Pannello();
+            ctrlPrint c = Pannello("Installazione", "Zone", "Codici");
             string tiff = Tiff(c, false);
             List<Bitmap> fogli = Fogli(tiff);
             File.Delete(tiff);
@@ -204,7 +204,7 @@ namespace Program.Tests
         [Fact]
         public void TheVoiceWordsOfANamedZoneOfA114ArePrintedFromTheListThePanelPagesRead()
         {
-            ctrlPrint c = Pannello();
+            ctrlPrint c = Pannello("Telefonico");
             Xtream6.Xtream6Class.mainP.GestoreLingua.language_id = "it";
             Directory.CreateDirectory("Languages");
             File.Copy(Path.Combine(prima, "Languages", "it.117.wordlist.lng"), Path.Combine("Languages", "it.117.wordlist.lng"));
@@ -212,20 +212,18 @@ namespace Program.Tests
             ee.voc_def[1].voc_parole[0].IntValue = 15;
             ee.voc_def[1].voc_parole[1].IntValue = 376 - 256;
             ee.voc_def[1].voc_parole_aux.SetAt(1, true);
-            var sezioni = (System.Windows.Forms.CheckedListBox)c.GetType().GetField("chkSezioni", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
-            for (int i = 0; i < sezioni.Items.Count; i++)
-                sezioni.SetItemChecked(i, sezioni.Items[i].ToString() == "Telefonico");
 
             QPrint qp = new QPrint(false);
             Chiama(c, "StartPrint", qp);
-            Assert.Contains("|Zona N. 2|Stringa|ZONA 2|", Testi(qp));
-            Assert.Contains("|Fonia 1|CUCINA|Fonia 2|FONIA01|", Testi(qp));
+            string testi = Testi(qp);
+            Assert.Contains("|Zona N. 2|Stringa|ZONA 2|", testi);
+            Assert.Contains("|Fonia 1|CUCINA|Fonia 2|FONIA01|", testi);
         }
 
         [Fact]
         public void TiffToPdfGivesOnePagePerSheetTurnedAsTheSheet()
         {
-            ctrlPrint c = Pannello();
+            ctrlPrint c = Pannello("Installazione", "Zone", "Codici");
             foreach (bool orizzontale in new[] { false, true })
             {
                 string tiff = Tiff(c, orizzontale);
@@ -245,7 +243,7 @@ namespace Program.Tests
         [Fact]
         public void CreaPdfLeavesThePdfInPdfFolderAndNoTiff()
         {
-            ctrlPrint c = Pannello();
+            ctrlPrint c = Pannello("Installazione", "Zone", "Codici");
             string[] tiff = Directory.GetFiles(Path.GetTempPath(), "*.tiff");
 
             // Opening the PDF finds no desktop opener here: the PDF stays the result.
