@@ -96,7 +96,9 @@ namespace CoreLib.Class.XWeb
             try
             {
                 FileStream fs = new FileStream(mapPath, FileMode.Open, FileAccess.Read);
-                Image img = Image.FromStream(fs);
+                Image src = Image.FromStream(fs);
+                Image img = new Bitmap(src);
+                src.Dispose();
                 fs.Close();
                 return img;
             }

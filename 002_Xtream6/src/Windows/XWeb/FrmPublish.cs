@@ -332,7 +332,9 @@ namespace Xtream6.Windows.XWeb
                     // Loading through a stream instead of Image.FromFile keeps the file from being
                     // locked while it is displayed.
                     var stream = new FileStream(LogoPath, FileMode.Open, FileAccess.Read);
-                    var img = Image.FromStream(stream);
+                    var src = Image.FromStream(stream);
+                    var img = new Bitmap(src);
+                    src.Dispose();
                     stream.Close();
 
                     pctLogoInst.Image = img;
@@ -361,7 +363,9 @@ namespace Xtream6.Windows.XWeb
                     if (File.Exists(LogoPath))
                     {
                         var stream = new FileStream(LogoPath, FileMode.Open, FileAccess.Read);
-                        var img = Image.FromStream(stream);
+                        var src = Image.FromStream(stream);
+                        var img = new Bitmap(src);
+                        src.Dispose();
                         stream.Close();
 
                         pctLogoInst.Image = img;
