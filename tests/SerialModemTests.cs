@@ -93,6 +93,8 @@ namespace Program.Tests
             ModemConnection m = Modem(esito);
             Assert.False(m.Connect());
             Assert.Equal(new[] { IConnectable.TipoEvento.CALL, evento }, eventi.ToArray());
+            // the port is closed again, so a retry dials instead of taking the dead line as open
+            Assert.False(m.IsConnected);
         }
     }
 }

@@ -12,7 +12,8 @@ namespace CoreLib.Connections
 {
     /// <summary>
     /// Dials a panel through a serial modem using AT commands. The port is opened in Connect and
-    /// closed in Disconnect, and IsConnected only reports whether the port is open.
+    /// closed in Disconnect or when Connect fails, and IsConnected only reports whether the port
+    /// is open.
     /// </summary>
     public class ModemConnection : IConnectable
     {
@@ -237,6 +238,7 @@ namespace CoreLib.Connections
                 }
                 if ( !risposta_recv || errore_connect)
                 {
+                    serial.Close();
                     return false;
                 }
 
@@ -264,6 +266,7 @@ namespace CoreLib.Connections
                         return true;
                     }
                 }
+                serial.Close();
                 return false;
             }
             catch (Exception ex)
@@ -272,6 +275,7 @@ namespace CoreLib.Connections
                 // restored before returning.
                 Console.WriteLine("Eccezione in lettura connect con richiamata:" + ex.Message);
                 serial.ReadTimeout = prev_timeout;
+                if (!connesso) serial.Close();
                 return connesso;
             }
         }
@@ -376,6 +380,7 @@ namespace CoreLib.Connections
                         errore_connect = true;
                     }
                 }
+                serial.Close();
                 return false;
             }
             catch (Exception ex)
@@ -383,6 +388,7 @@ namespace CoreLib.Connections
                 Console.WriteLine("Eccezione in lettura connect:" + ex.Message);
                 serial.ReadTimeout = prev_timeout;
                 InvokeEvent(TipoEvento.ERROR);
+                if (!connesso) serial.Close();
                 return connesso;
             }
         }
