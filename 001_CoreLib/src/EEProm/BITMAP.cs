@@ -633,7 +633,7 @@ namespace CoreLib.EEProm
                 }
 
                 int bi = 0;
-                for (int i = 0; i < text.Length; i++)
+                for (int i = 0; i < text.Length && bi < buff.Length; i++)
                 {
                     if (Char.IsNumber(text[i]) || (text[i] >= 'A' && text[i] <= 'F'))
                     {
@@ -728,7 +728,7 @@ namespace CoreLib.EEProm
                 text = text.Trim().PadRight(leng, 'F');
 
                 int bi = 0;
-                for (int i = 0; i < text.Length; i++)
+                for (int i = 0; i < text.Length && bi < buff.Length; i++)
                 {
                     if (Char.IsNumber(text[i]))
                     {
@@ -792,7 +792,7 @@ namespace CoreLib.EEProm
                 }
 
                 int bi = 0;
-                for (int i = 0; i < text.Length; i++)
+                for (int i = 0; i < text.Length && bi < buff.Length; i++)
                 {
                     if (Char.IsNumber(text[i]) || text[i] == 'W' || text[i] == 'w' || text[i] == 'P' || text[i] == 'p'
                         || text[i] == '*' || text[i] == '#')
@@ -871,7 +871,7 @@ namespace CoreLib.EEProm
                 }
 
                 int bi = 0;
-                for (int i = 0; i < text.Length; i++)
+                for (int i = 0; i < text.Length && bi < buff.Length; i++)
                 {
                     if (Char.IsNumber(text[i]) || text[i] == 'W' || text[i] == 'w' || text[i] == 'P' || text[i] == 'p'
                         || text[i] == '*' || text[i] == '#')
