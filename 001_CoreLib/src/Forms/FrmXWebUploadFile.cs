@@ -260,7 +260,7 @@ namespace CoreLib.Forms
 		
 		private string GetBeginUrl(string sessionID,string filename,string password)
 		{
-			return "/upload.data?optype=begin&sessionid="+sessionID+"&filename="+filename+"&password="+password;			
+			return "/upload.data?optype=begin&sessionid="+sessionID+"&filename="+Uri.EscapeDataString(filename)+"&password="+Uri.EscapeDataString(password);			
 		}
 		
 		private string GetAppendUrl(string sessionID,byte[] data,int start,int len)
