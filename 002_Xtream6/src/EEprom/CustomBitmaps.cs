@@ -1863,7 +1863,7 @@ namespace Xtream6.EEprom
                 ddns_username = BITMAP8.GetBitmap8Array("Xethernet.ddns_username", 32);
                 ddns_password = BITMAP8.GetBitmap8Array("Xethernet.ddns_password", 16);
                 filler_s = BITMAP8.GetBitmap8Array("Xethernet.filler_s", 16);
-                ddns_website = BITMAP8.GetBitmap8Array("Xethernet.ddns_password", 64);
+                ddns_website = BITMAP8.GetBitmap8Array("Xethernet.ddns_website", 64);
 
                 this.Add(ipaddr);
                 this.Add(netmask);
