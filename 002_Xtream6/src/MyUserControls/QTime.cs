@@ -217,6 +217,9 @@ namespace Xtream6.MyUserControls
                     {
                         // Break right after Remove, since the collection changed while being
                         // enumerated.
+                        if(cmbModo.SelectedItem == it)
+                            cmbModo.SelectedIndex = 0;
+
                         cmbModo.Items.Remove(it);
                         break;
                     }
@@ -604,7 +607,7 @@ namespace Xtream6.MyUserControls
                 {
                     // Zero hours with under 39 minutes reuses the mm/ss ranges.
                     if(vt2 < 7)
-                        return (byte)(vt2 * 6 + 58);
+                        return (byte)(vt2 * 6 + 59);
                     else
                         return (byte)(vt2 + 89);
                 }
@@ -672,7 +675,7 @@ namespace Xtream6.MyUserControls
             {
                 // Converts to total hours, so 1 d 6 h gives 30 and code 209. Under 12 hours reuses
                 // the hh/mm codes, 12-76 hours map to 191-255, and more gives 255 (3 d 4 h).
-                vt1 = (byte)(vt1 * 24 + vt2);
+                vt1 = (byte)Math.Min(vt1 * 24 + vt2, 255);
                 if(vt1 < 12)
                     return (byte)(vt1 * 6 + 124);
                 if(vt1 <= 76)
