@@ -475,17 +475,21 @@ namespace Xtream6.Windows
             // choosing "3" writes 2 into the zone's oc byte. The handler maps a choice back by its
             // label, so labels must stay unique.
             BITMAP8[] flagOC = new BITMAP8[9];
-            BITMAP8[] bitmapOC1 = new BITMAP8[9];
-            BITMAP8[] bitmapOC2 = new BITMAP8[9];
-            BITMAP8[] bitmapOC3 = new BITMAP8[9];
-            BITMAP8[] bitmapOC4 = new BITMAP8[9];
+            BITMAP8[] bitmapOC1 = new BITMAP8[10];
+            BITMAP8[] bitmapOC2 = new BITMAP8[10];
+            BITMAP8[] bitmapOC3 = new BITMAP8[10];
+            BITMAP8[] bitmapOC4 = new BITMAP8[10];
 
-            for (int c = 0; c < flagOC.Length; c++)
+            for (int c = 0; c < bitmapOC1.Length; c++)
             {
                 bitmapOC1[c] = this.eeprom.dati_zona[c].oc[0];
                 bitmapOC2[c] = this.eeprom.dati_zona[c].oc[1];
                 bitmapOC3[c] = this.eeprom.dati_zona[c].oc[2];
                 bitmapOC4[c] = this.eeprom.dati_zona[c].oc[3];
+                if (c >= flagOC.Length)
+                {
+                    continue;
+                }
                 if (c > 0)
                 {
                     flagOC[c] = (BITMAP8)new BITMAP8("", c.ToString()).FromInt(c - 1);
@@ -1267,9 +1271,9 @@ namespace Xtream6.Windows
                     this.dgPropZone.BeginEdit(true);
                 }
 
-                // 46 is the Delete key. It blanks the current editable cell, and a text column
-                // then stores an empty name.
-                if (e.KeyValue == 46 && !this.dgPropZone.CurrentCell.ReadOnly)
+                // 46 is the Delete key. It blanks the current editable cell other than a checkbox,
+                // and a text column then stores an empty name.
+                if (e.KeyValue == 46 && !this.dgPropZone.CurrentCell.ReadOnly && !(this.dgPropZone.CurrentCell is DataGridViewCheckBoxCell))
                 {
                     this.dgPropZone.CurrentCell.Value = "";
                 }
