@@ -434,7 +434,7 @@ namespace Xtream6.Windows.Panels
 
 
             FlagContainer[] s1 = GetParaters(eeprom.param_gen.param[0], eeprom.param_gen.FLAG_PARAM_0);
-            FlagContainer[] s2 = GetParaters(eeprom.param_gen.param[0], eeprom.param_gen.FLAG_PARAM_1);
+            FlagContainer[] s2 = GetParaters(eeprom.param_gen.param[1], eeprom.param_gen.FLAG_PARAM_1);
             // The two flag lists can differ in length. The longer one sets the row count, and the
             // shorter side leaves its cells empty.
             int max_flag = s1.Length > s2.Length ? s1.Length : s2.Length;
@@ -871,6 +871,7 @@ namespace Xtream6.Windows.Panels
                     int nFlag = lista_flag.Length;
                     for (int fi = 0; fi < nFlag; fi++)
                     {
+                        if (!lista_flag[fi].Get()) continue;
                         qt.InsertRow(5, false);
                         qt.InsertCell(2);
                         qt.AddLeftText(("  " + lista_flag[fi].descrizione), fontI);
@@ -1003,6 +1004,7 @@ namespace Xtream6.Windows.Panels
                     int nFlag = s1.Length;
                     for (int j = 0; j < nFlag; j++)
                     {
+                        if (!s1[j].Get()) continue;
                         qt.InsertRow(5, false);
                         qt.InsertCell(2);
                         qt.AddLeftText("  " + s1[j].descrizione, fontI);
@@ -1252,6 +1254,7 @@ namespace Xtream6.Windows.Panels
             param.AddRange(GetParaters(eeprom.tastiere_audio.eventi[3], eeprom.tastiere_audio.FLAG_EVENTI_AUDIO_0));
             foreach (var item in param)
             {
+                if (!item.Get()) continue;
                 qt.InsertRow(4, false);
                 qt.InsertCell(2);
                 qt.AddLeftText("  " + item.descrizione, font);
@@ -3483,7 +3486,7 @@ namespace Xtream6.Windows.Panels
             {
                 if (mask >= 0)
                 {
-                    if (bmp.GetAND(bMask).GetNOT().IntValue == 0)
+                    if (bmp.GetAND(bMask).IntValue == mask)
                         return 0;
 
                     return bmp.GetAND(bMask).IntValue + 1;
