@@ -105,7 +105,7 @@ namespace Xtream6.Windows.Panels
             if (e.Button == MouseButtons.Right)
             {
                 // Column 0 holds the row labels and is not editable here.
-                if (e.ColumnIndex > 0)
+                if ((e.ColumnIndex > 0) && (e.RowIndex >= 0))
                 {
                     int _riga = e.RowIndex;
                     int _colonna = e.ColumnIndex;
