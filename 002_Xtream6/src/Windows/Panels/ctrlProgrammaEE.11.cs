@@ -85,12 +85,13 @@ namespace Xtream6.Windows.Panels
                 }
                 catch { }
 
-                // The record is stored before Value is assigned. Once the handlers are hooked, a
-                // change of Value raises ValueChanged, which writes the shown day and month into
-                // this record. That includes today's date when parsing fell back to it.
-                gestEventi.AddParametro(dt_inizio_fest, "FEST", fest);
+                // The record is cleared while Value is assigned and stored afterwards, so loading
+                // the pickers writes nothing back. Once the handlers are hooked, a later change of
+                // Value raises ValueChanged, which writes the shown day and month into this record.
+                gestEventi.AddParametro(dt_inizio_fest, "FEST", null);
                 dt_inizio_fest.Value = dt1;
                 dt_fine_fest.Value = dt2;
+                gestEventi.AddParametro(dt_inizio_fest, "FEST", fest);
                 // The flag ensures the two handlers are attached only once. A second subscription
                 // would run each write twice per change.
                 if (!(bool)gestEventi.GetParametro(dt_inizio_fest, "CUSTOM_EVENT", false))
