@@ -524,7 +524,7 @@ namespace Xtream6.Windows.Panels
         /// <summary>
         /// Flags are assigned in order across consecutive bitmaps. With 1-byte bitmaps and 10
         /// flags, flags 0 to 7 use bitmap[0] and flags 8 and 9 use bitmap[1]. The outer loop
-        /// touches bitmap[0] through bitmap[flag.Length / 8].
+        /// stops once every flag has been placed.
         /// </summary>
         private void FillCheckListBox(CheckedListBox chkLst, BITMAP_N[] bitmap, BITMAP_N[] flag)
         {
@@ -532,7 +532,7 @@ namespace Xtream6.Windows.Panels
             chkLst.SuspendLayout();
             chkLst.Items.Clear();
             int count = 0;
-            for (int i = 0; i <= (flag.Length / 8); i++)
+            for (int i = 0; count < flag.Length; i++)
             {
                 for (int n = 0; n < (bitmap[i].ByteCount * 8); n++)
                 {
