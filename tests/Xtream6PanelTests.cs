@@ -180,6 +180,7 @@ namespace Program.Tests
         {
             Libreria.Parametri(1, 114).GestoreLingua.language_id = "it";
             Xtream6EEprom ee = new Xtream6EEprom();
+            ee.fast_sia_def.ch_linee[2].IntValue = 0x05;
             using (Form host = new Form())
             {
                 ctrlProgrammaEE p = Pannello(host, ee, "tabPageTelefonico");
@@ -192,6 +193,9 @@ namespace Program.Tests
                 Assert.Equal(15, Byte(ee, ee.voc_def[2].voc_parole[0]));
                 Assert.Equal(376 - 256, Byte(ee, ee.voc_def[2].voc_parole[1]));
                 Assert.Equal(2, Byte(ee, ee.voc_def[2].voc_parole_aux));
+                // the fast channel is bits 5-7 of the zone's line byte, shown one up; the code below stays
+                Campo<NumericUpDown>(p, "numTelFast").Value = 3;
+                Assert.Equal(2 << 5 | 0x05, Byte(ee, ee.fast_sia_def.ch_linee[2]));
                 zone.SelectedIndex = 0;
                 zone.SelectedIndex = 2;
                 Assert.Equal("CUCINA", parola1.Text);

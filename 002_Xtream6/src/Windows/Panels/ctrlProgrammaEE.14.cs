@@ -512,9 +512,10 @@ namespace Xtream6.Windows.Panels
                     if (val == 0) val = 0xFFFF;
                     else val -= 1;
                 }
-                // 0xFFFF means no masking.
-                if (mask != 0xFFFF) val &= mask;
+                // 0xFFFF means no masking. The mask covers the stored bits, as FillNumericUD reads
+                // them, so it applies after the shift.
                 int new_val = val << l_shift;
+                if (mask != 0xFFFF) new_val &= mask;
                 // Passes the shifted value through a bitmap of dest's width before merging.
                 BITMAP_N bmp_int = new BITMAP_N(dest.ByteCount * 8);
                 bmp_int.IntValue = new_val;
