@@ -430,6 +430,7 @@ namespace Xtream6.Windows.Panels
             // modes never writes the pickers' dates by accident.
             gestEventi.AddParametro(dateInstallazioneLegSol, "ENABLE_EVT", false);
 			pnlInstCambioOraMan.Enabled = false;
+			bool automatico = eeprom.param_gen.param[0].GetAt(0x04);
 			if (rdbInstCambioOraDiabilita.Checked)
 			{
 				// Disabling clears flag 0x04 and zeroes all four day and month fields, queuing a
@@ -471,6 +472,9 @@ namespace Xtream6.Windows.Panels
 				// away.
 				this.SalvaInstallCambioOraManuale();
 			}
+			// The mode flag is queued, like the dates, only when it changed.
+			if (eeprom.param_gen.param[0].GetAt(0x04) != automatico)
+				this.AddToSync(eeprom.param_gen.param[0], rdbInstCambioOraDiabilita);
 		}
 
 		private void SalvaInstallCambioOraManuale()
