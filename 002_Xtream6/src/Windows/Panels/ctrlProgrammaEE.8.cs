@@ -527,7 +527,11 @@ namespace Xtream6.Windows.Panels
 					for (int i = 0; i < eeprom.sat_tcm.Length; i++)
 					{
 						if (((BITMAP_N)eeprom.sat_tcm[i]).IntValue == num_sat)
+						{
 							((BITMAP_N)eeprom.sat_tcm[i]).IntValue = 255;
+							if (monitor_mode)
+								AddToSync(eeprom.sat_tcm[i], cmbTipoSatellite);
+						}
 					}
 					grpAssTelecomando.Hide();
 				}
