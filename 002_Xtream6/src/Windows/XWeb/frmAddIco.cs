@@ -333,6 +333,7 @@ namespace Xtream6.Windows.XWeb
                     // reloads the numbers.
                     cmbSottotipo.SelectedIndex = -1;
                     cmbSottotipo.Enabled = false;
+                    cmbNumero.Enabled = true;
                 }
             }
 
