@@ -387,6 +387,12 @@ namespace Program.Tests
             // update only: nothing of the customer server's sync
             Assert.Empty(Nomi(ftp.Cliente("download/ADMIN")));
             Assert.Equal(0, Convert.ToInt32(Leggi("select clienti_exported_ from clienti").Rows[0][0]));
+
+            // versions go by their numbers: 10.0.0 is the newest, though "9.0.0" sorts after it as text
+            File.WriteAllText(Path.Combine(update, "9.0.0.zip"), "nove");
+            File.WriteAllText(Path.Combine(update, "10.0.0.zip"), "dieci");
+            Assert.Equal(new[] { "Download aggiornamenti" }, Sincronizza(true));
+            Assert.Equal("dieci", File.ReadAllText(Path.Combine(pc.Dir, "Sync", "IN", "10.0.0.zip")));
         }
 
         [Fact]

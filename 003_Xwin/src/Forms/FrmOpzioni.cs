@@ -11,6 +11,16 @@ namespace Xwin.Forms
         /// </summary>
         string _TL(string s) { return Program.gestoreLingua.GetStaticTranslation(s); }
 
+        /// <summary>
+        /// The version an update file is named for, compared by its numbers, so 1.10.0 comes after
+        /// 1.9.0. A name that is no version gives 0.0.
+        /// </summary>
+        internal static Version VersioneAggiornamento(string filename)
+        {
+            Version v;
+            return Version.TryParse(Path.GetFileNameWithoutExtension(filename), out v) ? v : new Version();
+        }
+
         public FrmOpzioni()
         {
             InitializeComponent();
@@ -36,10 +46,10 @@ namespace Xwin.Forms
             {                
                 string filename = openFileDialog.FileName;
                 
-                // Accepted when the file name without extension sorts after ProductVersion by
-                // string comparison, or when it starts with "enable" or "fix", which skip the
+                // Accepted when the file name without extension is a higher version than
+                // ProductVersion, or when it starts with "enable" or "fix", which skip the
                 // version check.
-                if ( (Path.GetFileNameWithoutExtension(filename).CompareTo(Application.ProductVersion.ToString()) > 0)
+                if ( VersioneAggiornamento(filename) > new Version(Application.ProductVersion)
                                  || (Path.GetFileNameWithoutExtension(filename).StartsWith("enable"))
                                  || (Path.GetFileNameWithoutExtension(filename).StartsWith("fix")))
                 {

@@ -500,7 +500,7 @@ namespace Xwin.Forms
                         arrUAvailable.Add(str);
                     }
                 }
-                arrUAvailable.Sort();
+                arrUAvailable.Sort(Comparer<object>.Create((a, b) => FrmOpzioni.VersioneAggiornamento(a.ToString()).CompareTo(FrmOpzioni.VersioneAggiornamento(b.ToString()))));
                 SetProgress(riga_grid_update, 100);
                 SetStatusString(riga_grid_update, true);
 
@@ -510,7 +510,7 @@ namespace Xwin.Forms
                     string new_update_version = System.IO.Path.GetFileNameWithoutExtension(file_cab);
                     string applica_update = current_version;
 
-                    if (new_update_version.CompareTo(applica_update) > 0)
+                    if (FrmOpzioni.VersioneAggiornamento(file_cab) > new Version(applica_update))
                     {
                         //-----------------------------------------------
                         // esiste un aggiornamento da scaricare
