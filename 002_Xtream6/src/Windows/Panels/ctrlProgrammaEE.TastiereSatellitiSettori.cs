@@ -529,8 +529,7 @@ namespace Xtream6.Windows.Panels
 						if (((BITMAP_N)eeprom.sat_tcm[i]).IntValue == num_sat)
 						{
 							((BITMAP_N)eeprom.sat_tcm[i]).IntValue = 255;
-							if (monitor_mode)
-								AddToSync(eeprom.sat_tcm[i], cmbTipoSatellite);
+							AddToSync(eeprom.sat_tcm[i], cmbTipoSatellite);
 						}
 					}
 					grpAssTelecomando.Hide();
