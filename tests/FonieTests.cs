@@ -255,6 +255,31 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void AMessageThatTheFullPanelRefusesStaysLoadedToBeSentAgain()
+        {
+            ProtocolloA4 p = Connetti();
+            ProtocolloA4.GestioneFonie gf = new ProtocolloA4.GestioneFonie(p);
+            for (int i = 0; i < Centrale.NUMERO_FONIE_PERSONALIZZATE; i++)
+                Assert.True(gf.AggiungiFoniaPersonalizzata(Casuali(10, i), null));
+            Chiudi(p);
+            byte[] s8;
+            string wav = Wav("nuova", 1000, 6, out s8);
+
+            using (Form host = new Form())
+            using (new Risposte(Connessione, Scegli(wav), Messaggio(DialogResult.Yes), Messaggio(DialogResult.No)))
+            {
+                ctrlFonie c = Pannello(host);
+                DataGridView g = Campo<DataGridView>(c, "dgGest");
+                Campo<Button>(c, "btnGestFonie").PerformClick();
+                Clicca(g, g.NewRowIndex);
+                Campo<Button>(c, "btnSaveGest").PerformClick();
+                Assert.StartsWith("Si sono verificati degli errori", messaggi.Last());
+                object riga = g.Rows[g.NewRowIndex - 1].Tag;
+                Assert.Equal("FILE_CARICATO", riga.GetType().GetField("rowType").GetValue(riga).ToString());
+            }
+        }
+
+        [Fact]
         public void MainPagesAndCustomChunksLandInTheStandInsFlashAndReadBack()
         {
             byte[] principali = Casuali(700, 7), personalizzata = Casuali(1000, 8);

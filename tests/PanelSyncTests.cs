@@ -184,6 +184,23 @@ namespace Program.Tests
             Assert.Equal(ctrlSyncEEprom.TipoEvento.SYNC_DOWN_OK, Assert.Single(eventi));
         }
 
+        [Fact]
+        public void ABitmapReadBackTakesThePanelsValue()
+        {
+            Xtream6EEprom ee = new Xtream6EEprom();
+            byte[] pannello = ee.ToByteArray();
+            Nome(pannello, ee.stringhe_person.zona[0], "Garage");
+            centrale.SetEEprom(pannello);
+            ProtocolloA4 pa4 = new ProtocolloA4(new TcpConnection("127.0.0.1", server.Porta, 5000, 5000));
+            Assert.Equal(1, pa4.StabilisciConnessione(5000, CLIENTE, 114, 0x0100, 0, 0));
+            List<CoreLib.EEProm.BITMAP_N> lette;
+            ReciveStatus esito;
+            new ProtocolloA4.ReciveData(pa4, 5000, true, ee.stringhe_person.zona[0], null, null, null).GetSyncResult(out lette, out esito);
+            Assert.Equal("Garage", CoreLib.EEProm.BITMAP8.GetAsciiString(ee.stringhe_person.zona[0]).Trim());
+            pa4.SendCmdBYE();
+            pa4.EndConnection();
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

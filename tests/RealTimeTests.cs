@@ -113,6 +113,13 @@ namespace Program.Tests
             }
         }
 
+        [Fact]
+        public void APanelMadeOnlyForPrintingClosesWithoutALink()
+        {
+            Libreria.Parametri(1, 114);
+            new ctrlRealTime().Dispose();
+        }
+
         /// <summary>Bit i set when the i-th predicate holds.</summary>
         private static int Bit(params bool[] b)
         {

@@ -333,6 +333,8 @@ namespace Program.Tests
             Assert.DoesNotContain("salvata", Testo(zipOp1, "log_eeprom_centrali.xml"));
             Assert.Single(Nomi(ftp.Cliente("download/OP2")));
             Assert.Equal(1, Convert.ToInt32(Leggi("select clienti_exported_ from clienti").Rows[0][0]));
+            // the image never written to a panel wasn't sent, so it stays to export
+            Assert.Equal(new[] { "scritta 1", "salvata 0" }, Leggi("select descrizione, log_eeprom_centrali_exported_ from log_eeprom_centrali order by TimeStamp").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]).ToArray());
 
             // the operator: its own new customer goes to the administrator, what came is imported
             Pc op = NuovoPc("OP1");
@@ -393,6 +395,10 @@ namespace Program.Tests
             File.WriteAllText(Path.Combine(update, "10.0.0.zip"), "dieci");
             Assert.Equal(new[] { "Download aggiornamenti" }, Sincronizza(true));
             Assert.Equal("dieci", File.ReadAllText(Path.Combine(pc.Dir, "Sync", "IN", "10.0.0.zip")));
+
+            // a missing update folder ends in the error message
+            Xwin.Program.mainXML.SetXmlValue("Ftp.DRAMEVAN.Directories.Update_dir", "/manca");
+            Assert.Equal(new[] { "Errore" }, Sincronizza(true));
         }
 
         [Fact]

@@ -406,7 +406,11 @@ namespace CoreLib.Connections
             {
                 return 0;
             }
-            RiceviPacchetto(timeout, out reciveInfo);
+            PacchettoA4 response = RiceviPacchetto(timeout, out reciveInfo);
+            if (reciveInfo != ReciveStatus.OK || (response.Cmd != PacchettoA4.CmdCode.ACK && response.Cmd != PacchettoA4.CmdCode.NACK))
+            {
+                return 0;
+            }
 
             return 1;
         }
@@ -1808,8 +1812,11 @@ namespace CoreLib.Connections
                             byte lunghezzaDati = (byte)(lunghezzaPacchetto - 3);
                             if (lunghezzaDati > 0)
                             {
+                                for (int i = 0; i < lunghezzaDati && i < len_to_send && i + 3 < recivedPack.Data.Length; i++)
+                                    bitmap_bytes[start_bitmap_pack + i] = recivedPack.Data[i + 3];
                                 if (start_bitmap_pack + len_to_send == lunghezza_bitmap)
                                 {
+                                    bitmap.FromByteArray(bitmap_bytes, 0);
                                     ack_bitmaps.Add(bitmap);
                                     if (!bloccante)
                                     {
@@ -2331,9 +2338,9 @@ namespace CoreLib.Connections
                 {
                     onend();
                 }
-                if (e.ProgressPercentage == -4)
+                if (e.ProgressPercentage == -4 && onerr != null)
                     onerr((BITMAP_N)e.UserState);
-                if (e.ProgressPercentage == -3)
+                if (e.ProgressPercentage == -3 && onerr != null)
                     onerr((BITMAP_N)e.UserState);
                 if (e.ProgressPercentage == -2)
                     onerr((BITMAP_N)e.UserState);

@@ -301,7 +301,7 @@ namespace Xtream6.Windows
 
                         Cursor.Current = Cursors.WaitCursor;
 
-                        FileStream fs = new FileStream(path, FileMode.Open);
+                        FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
                         System.Collections.Generic.List<byte> bytes = new System.Collections.Generic.List<byte>();
 
                         int i;
@@ -357,7 +357,7 @@ namespace Xtream6.Windows
 
                             // Audio files get no content check. Any readable file, even an empty
                             // one, is accepted and sent whole.
-                            FileStream fs = new FileStream(pathFonie, FileMode.Open);
+                            FileStream fs = new FileStream(pathFonie, FileMode.Open, FileAccess.Read);
                             System.Collections.Generic.List<byte> bytes = new System.Collections.Generic.List<byte>();
 
                             int i;

@@ -489,8 +489,17 @@ namespace Xwin.Forms
 
                 string current_version  = Application.ProductVersion.ToString();
                 int riga_grid_update    = AddRowToDataGrid(_TL("Verifica aggiornamenti applicazione..."));
-                client.ChDir(dramevan_update_dir);
-                var vwUpdatesAvailable  = client.Dir();
+                string[] vwUpdatesAvailable = new string[0];
+                try
+                {
+                    client.ChDir(dramevan_update_dir);
+                    vwUpdatesAvailable  = client.Dir();
+                }
+                catch (Exception ex)
+                {
+                    Program.gestoreLog.WriteLine("ERRORE verifica aggiornamenti applicazione: " + ex.Message);
+                    errore_connessione_ftp = true;
+                }
                 SetProgress(riga_grid_update, 50);
                 ArrayList arrUAvailable = new ArrayList();
                 foreach (string str in vwUpdatesAvailable)
@@ -502,7 +511,7 @@ namespace Xwin.Forms
                 }
                 arrUAvailable.Sort(Comparer<object>.Create((a, b) => FrmOpzioni.VersioneAggiornamento(a.ToString()).CompareTo(FrmOpzioni.VersioneAggiornamento(b.ToString()))));
                 SetProgress(riga_grid_update, 100);
-                SetStatusString(riga_grid_update, true);
+                SetStatusString(riga_grid_update, !errore_connessione_ftp);
 
                 if (arrUAvailable.Count > 0)
                 {
@@ -553,7 +562,7 @@ namespace Xwin.Forms
                         SetStatusString(nr, true);
                     }
                 }
-                SetStatusString(riga_grid_update, true);
+                SetStatusString(riga_grid_update, !errore_connessione_ftp);
 
                 #endregion Ftp Verifica aggiornamento Programma
             }
@@ -829,7 +838,7 @@ namespace Xwin.Forms
                         using (QSoft.QDB3.QDB qdb = new QSoft.QDB3.QDB())
                         {
                             qdb.ExecuteQuery("update clienti set clienti_exported_=1");
-                            qdb.ExecuteQuery("update log_eeprom_centrali set log_eeprom_centrali_exported_=1");
+                            qdb.ExecuteQuery("update log_eeprom_centrali set log_eeprom_centrali_exported_=1 where TimeStampSincronizzazione<>''");
                         }
                     }
 

@@ -1527,9 +1527,12 @@ namespace Xtream6.Windows.Panels
 
                     nFonie++;
                     // gr is the same object held in the row's Tag, so this change marks the row as
-                    // stored. A failed send is reflected only in esito.
-                    gr.rowType = GestRowType.RowType.IN_CENTRALE;
-                    dgGest[dgc_dw.Index, i].Value = global::Xtream6.Properties.Resources.save_all;
+                    // stored. A failed send leaves it loaded, to be sent again.
+                    if (ap.esito_ok)
+                    {
+                        gr.rowType = GestRowType.RowType.IN_CENTRALE;
+                        dgGest[dgc_dw.Index, i].Value = global::Xtream6.Properties.Resources.save_all;
+                    }
                     Application.DoEvents();
                 }
             }

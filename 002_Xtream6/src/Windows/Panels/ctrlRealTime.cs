@@ -365,6 +365,7 @@ namespace Xtream6.Windows.Panels
             catch (Exception)
             {
                 terminaThread = true;
+                bw.ReportProgress(-1, _TL("Errore durante la connessione."));
             }
         }
 
@@ -1725,8 +1726,11 @@ namespace Xtream6.Windows.Panels
                 pa4.EndConnection();
             }
 
-            activeF.ClosePanel();
-            activeF.ShowPanel(null, false);
+            if (activeF != null)
+            {
+                activeF.ClosePanel();
+                activeF.ShowPanel(null, false);
+            }
             if (frmET != null && !frmET.IsDisposed)
             {
                 frmET.Close();
